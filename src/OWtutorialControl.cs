@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public class OWtutorialControl : MonoBehaviour
+{
+    public GameObject allPopUps;
+    public GameObject helperPrefab;
+    public AudioSource pushSound;
+    public GameObject cam;
+    public int zoomLength = 2;
+    public GameObject cam2;
+    public GameObject closeButton;
+    public GameObject helperLoc;
+
+    /// <summary>
+    /// The short delay before the pop-up spawns gives a deactivate started by a quick exit and
+    /// re-entry time to run first.
+    /// </summary>
+    public virtual IEnumerator activate()
+    {
+        yield return new WaitForSeconds(0.1f);
+        this.pushSound.Play();
+        GameObject helpPrefab = (GameObject) UnityEngine.Object.Instantiate(this.helperPrefab, this.helperLoc.transform.position, Quaternion.identity);
+        helpPrefab.SetActive(true);
+    }
+
+    /// <summary>
+    /// The 0.35 second wait is longer than activate's 0.1, so a helper spawned just before leaving
+    /// is also destroyed, as long as it carries the "tutorialOW" tag.
+    /// </summary>
+    public virtual IEnumerator deactivate()
+    {
+        yield return new WaitForSeconds(0.35f);
+        GameObject[] helpers = GameObject.FindGameObjectsWithTag("tutorialOW");
+        int index = 0;
+        GameObject[] objArray2 = helpers;
+        for (int length = objArray2.Length; index < length; index++)
+        {
+            UnityEngine.Object.Destroy(objArray2[index]);
+        }
+    }
+
+    public virtual void killbuttons()
+    {
+        this.pushSound.Play();
+        this.allPopUps.gameObject.SetActiveRecursively(false);
+        this.closeButton.gameObject.SetActiveRecursively(false);
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            this.StartCoroutine_Auto(this.activate());
+        }
+    }
+
+    /// <summary>
+    /// Exit is not filtered by the Player tag, so any collider leaving the trigger clears every
+    /// helper.
+    /// </summary>
+    public virtual void OnTriggerExit(Collider other)
+    {
+        this.StartCoroutine_Auto(this.deactivate());
+    }
+
+    public virtual void Start()
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+public class crate : MonoBehaviour
+{
+
+	public int health;
+	public GameObject explosion;
+	public bool shot;
+	public GameObject target;
+	public GameObject[] orb;
+	public crate ()
+	{
+		this.health = 10;
+	}
+
+	public virtual void Start ()
+	{
+		this.target = GameObject.Find ("dude");
+	}
+
+	/// <summary>
+	/// Sets shot, spawns the explosion and plays the "pop" tween. After 0.15 s it drops one random
+	/// orb and destroys the crate.
+	/// </summary>
+	public virtual IEnumerator fireBreath ()
+	{
+		scoreKeeper score = ((scoreKeeper)(this.target.GetComponent (typeof(scoreKeeper))));
+		this.shot = true;
+		GameObject boom = ((GameObject)(UnityEngine.Object.Instantiate (((UnityEngine.Object)(this.explosion)), ((Component)(this)).transform.position, ((Component)(this)).transform.rotation)));
+		iTweenEvent.GetEvent (((Component)(this)).gameObject, "pop").Play ();
+		// This delay lets the pop tween run before the crate is destroyed.
+		yield return new WaitForSeconds (0.15f);
+
+		// The int Random.Range excludes its maximum, so any orb index can be picked. An empty orb
+		// array throws here.
+		GameObject dropped = ((GameObject)(UnityEngine.Object.Instantiate (((UnityEngine.Object)(this.orb [UnityEngine.Random.Range (0, this.orb.Length)])), ((Component)(this)).transform.position, ((Component)(this)).transform.rotation)));
+		UnityEngine.Object.Destroy (((UnityEngine.Object)(((Component)(this)).gameObject)));
+	}
+}

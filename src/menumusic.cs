@@ -1,0 +1,19 @@
+using UnityEngine;
+
+using System;
+
+public class menumusic : MonoBehaviour
+{
+
+	public AudioSource music;
+	public menumusic ()
+	{
+	}
+
+	public virtual void Awake ()
+	{
+		// This object survives scene loads until gamemusic destroys it by the name "menuMusic".
+		UnityEngine.Object.DontDestroyOnLoad (((UnityEngine.Object)(((Component)(this)).gameObject)));
+	}
+
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class snowballTrigger : MonoBehaviour
+{
+    public GameObject snowBall;
+
+    public GameObject spawnLocation;
+
+    public snowballTrigger()
+    {
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            Debug.Log("Debug - snowball time :)");
+            GameObject Effect;
+            Effect = (GameObject)Instantiate(snowBall, spawnLocation.gameObject.transform.position, spawnLocation.gameObject.transform.rotation);
+            // Destroying the trigger itself makes the trap fire only once.
+            Destroy(gameObject);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+[System.Serializable]
+public class tutorial : MonoBehaviour{
+
+	public GameObject tut1;
+	public GameObject tut2;
+	public GameObject tut3;
+	public GameObject tut4;
+
+	/// <summary>
+	/// Each showTutN turns on one panel and turns off the other three, so at most one panel is ever
+	/// visible. SetActiveRecursively also switches every child object.
+	/// </summary>
+	public virtual void showTut1() {
+		tut1.gameObject.SetActiveRecursively(true);
+		tut2.gameObject.SetActiveRecursively(false);
+		tut3.gameObject.SetActiveRecursively(false);
+		tut4.gameObject.SetActiveRecursively(false);
+	}
+
+	public virtual void showTut2() {
+		tut1.gameObject.SetActiveRecursively(false);
+		tut2.gameObject.SetActiveRecursively(true);
+		tut3.gameObject.SetActiveRecursively(false);
+		tut4.gameObject.SetActiveRecursively(false);
+	}
+	
+	public virtual void showTut3() {
+		tut1.gameObject.SetActiveRecursively(false);
+		tut2.gameObject.SetActiveRecursively(false);
+		tut3.gameObject.SetActiveRecursively(true);
+		tut4.gameObject.SetActiveRecursively(false);
+	}
+	
+	public virtual void showTut4() {
+		tut1.gameObject.SetActiveRecursively(false);
+		tut2.gameObject.SetActiveRecursively(false);
+		tut3.gameObject.SetActiveRecursively(false);
+		tut4.gameObject.SetActiveRecursively(true);
+	}
+	
+	public virtual void Main() {
+	}
+}
