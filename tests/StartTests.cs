@@ -1,0 +1,16 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+	[Fact]
+	public void OpenerLoadsTheTitleLogosAFifthOfASecondIn()
+	{
+		Host.Layout(() => Obj("opener").AddComponent<opener>());
+		Host.Run(0.2f);
+		Assert.Empty(Host.loads);
+		Host.Run(0.02f);
+		Assert.Equal(new[] { "titleLogos" }, Host.loads);
+		Assert.Equal("titleLogos", Application.loadedLevelName);
+	}
+}
