@@ -113,6 +113,8 @@ public class PlatformController : MonoBehaviour {
 	public Texture GPBGSky;
 	public GameObject GPbackground;
 	public GameObject headBopper;
+	// Where portal.cs sends the player with transport1() .. transport6().
+	public GameObject[] portLocations;
 	public virtual void Awake () {
 		// onPC is set only when running in the Windows editor.
 		if (Application.platform == RuntimePlatform.WindowsEditor) {
@@ -170,6 +172,43 @@ public class PlatformController : MonoBehaviour {
 
 	public virtual void zposSpawnSet(int OWposZ) {
 		zpos = OWposZ;
+	}
+
+	public virtual void transport1() { transport(0); }
+	public virtual void transport2() { transport(1); }
+	public virtual void transport3() { transport(2); }
+	public virtual void transport4() { transport(3); }
+	public virtual void transport5() { transport(4); }
+	public virtual void transport6() { transport(5); }
+
+	/// <summary>
+	/// Moves the player to the portal's destination and onto its depth lane.
+	/// </summary>
+	public virtual void transport(int port) {
+		transform.position = portLocations[port].transform.position;
+		zpos = (int)portLocations[port].transform.position.z;
+	}
+
+	// The costume pickups of triggerpresent change the form through powerUp.
+	public virtual void submarineCostume() {
+		StartCoroutine(powerUp(3));
+	}
+
+	public virtual void coptorCostume() {
+		StartCoroutine(powerUp(8));
+	}
+
+	public virtual void sled() {
+		StartCoroutine(powerUp(4));
+	}
+
+	public virtual void dragonCostume() {
+		StartCoroutine(powerUp(9));
+	}
+
+	// In the dragon game the double jump flips the dragon.
+	public virtual void setDragonGame() {
+		guyToFlip = dragBase;
 	}
 
 	/// <summary>

@@ -63,6 +63,7 @@ namespace UnityEngine
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
 			var c = (Component)Activator.CreateInstance(type);
+			Host.SerializedDefaults(c);
 			c.owner = this;
 			components.Add(c);
 			Host.Added(c);

@@ -96,10 +96,11 @@ namespace UnityEngine
 		public static void SetKey(KeyCode key, bool held) { Input.SetHeld(Input.keys, key.ToString(), held); }
 		public static void SetTouches(params Touch[] touches) { Input.touches = touches; }
 
-		/// <summary>Runs frames for this many seconds of play at the current speed.</summary>
+		/// <summary>Runs frames for this many seconds of play at the current speed: at speed 1,
+		/// game time moves on by that much (a fresh game also gets its first frame, at time 0).</summary>
 		public static void Run(float seconds)
 		{
-			int n = (int)Math.Round(seconds / frameTime);
+			int n = (int)Math.Round(seconds / frameTime) + (frame == 0 ? 1 : 0);
 			for (int i = 0; i < n; i++) Frame();
 		}
 
@@ -271,6 +272,7 @@ namespace UnityEngine
 			{
 				if (c is Transform || c.destroyed) continue;
 				var made = (Component)Activator.CreateInstance(c.GetType());
+				SerializedDefaults(made);
 				made.owner = copy;
 				copy.components.Add(made);
 				map[c] = made;
@@ -301,6 +303,18 @@ namespace UnityEngine
 					if (own ? IsCollection(f.FieldType) : !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map, own));
 				}
+			}
+		}
+
+		/// <summary>As Unity's serializer leaves them: a script's strings and arrays are never null.</summary>
+		internal static void SerializedDefaults(Component c)
+		{
+			if (c.GetType().Assembly == typeof(Host).Assembly) return;
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.GetValue(c) != null) continue;
+				if (f.FieldType == typeof(string)) f.SetValue(c, "");
+				else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			}
 		}
 
@@ -445,7 +459,7 @@ namespace UnityEngine
 				while (invokes.Contains(inv) && time + 1e-5 >= inv.at)
 				{
 					if (inv.rate < 0) invokes.Remove(inv);
-					else inv.at += Math.Max(inv.rate, frameTime);
+					else inv.at += inv.rate > 0 ? inv.rate : frameTime;
 					if (!inv.owner.destroyed && inv.owner.gameObject.activeInHierarchy) Call(inv.owner, inv.method);
 				}
 			}

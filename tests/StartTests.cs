@@ -7,7 +7,7 @@ public class StartTests : GameTest
 	public void OpenerLoadsTheTitleLogosAFifthOfASecondIn()
 	{
 		Host.Layout(() => Obj("opener").AddComponent<opener>());
-		Host.Run(0.2f);
+		Host.Run(0.18f);
 		Assert.Empty(Host.loads);
 		Host.Run(0.02f);
 		Assert.Equal(new[] { "titleLogos" }, Host.loads);
