@@ -29,7 +29,7 @@ public class PlayerSpawn : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        this.currentWorld = PlayerPrefs.GetInt("currentWorld");
+        this.currentWorld = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.player), "currentWorld"));
         this.OWposX = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.player), "owPosX"));
         Debug.Log("Start");
         this.OWposY = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.player), "owPosY"));

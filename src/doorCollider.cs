@@ -20,7 +20,7 @@ public class doorCollider : MonoBehaviour {
 			if (jigTotal >= requires){
 			// The chosen level is stored before the enter button appears, so pressing it travels
 			// to this door's level.
-			PlayerPrefs.SetInt("gotoLevel",doorNumber);
+			PlayerPrefs.SetString("gotoLevel",""+doorNumber);
 			enterButton.SetActiveRecursively(true);
 			iTweenEvent.GetEvent(enterButton, "pop").Play();
 			doorSound.Play();

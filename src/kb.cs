@@ -92,7 +92,7 @@ public class kb : MonoBehaviour {
             }
 	// stageHigh is its own fallback, so when no score is saved the previous or inspector value
 	// stays.
-	stageHigh = PlayerPrefs.GetInt("pointscore"+level, stageHigh);
+	stageHigh = PlayerPrefs.GetInt(PlayerPrefs.GetString("player")+"pointscore"+level, stageHigh);
 	scoreGUI.text= ""+stageHigh;
 	keysGUI.text= blueDScore +"/3";
 	unlokced = PlayerPrefs.GetInt("complete"+lastLevel);
