@@ -26,6 +26,7 @@ public class audioToggle : MonoBehaviour
 		if (sound == 1)
 		{
 			// Visible ghost bars mark the muted state.
+			soundIsOn = false;
 			AudioListener.volume = 0;
 			ghostBars.renderer.enabled = true;
 		}
