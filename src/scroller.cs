@@ -22,7 +22,7 @@ public class scroller : MonoBehaviour
         // With DontRequireReceiver, the broadcasts do nothing if no object under dude or cam2
         // handles the message.
         dude.BroadcastMessage("noOffset", SendMessageOptions.DontRequireReceiver);
-        cam.BroadcastMessage("ForcedScroll", SendMessageOptions.DontRequireReceiver);
+        cam.BroadcastMessage("forcedScroll", SendMessageOptions.DontRequireReceiver);
         // Plays the iTween event named "move1" on this object, so that event must exist on it.
         iTweenEvent.GetEvent(gameObject, "move1").Play();
     }
