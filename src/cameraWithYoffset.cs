@@ -15,24 +15,30 @@ public class cameraWithYoffset : MonoBehaviour {
 	// What beat1..4 show, e.g. the door each boss opens.
 	public Transform[] beatTargets;
 	public float shakeTime;
+	// While the player's canOffset is on, the camera looks this far ahead of the way it faces.
+	public float lookAhead = 3;
 	Transform player;
+	PlatformController controller;
 	Vector3 shaken;
 	float depth;
 
 	public virtual void Start () {
 		player = GameObject.Find("dude").transform;
+		controller = (PlatformController)player.GetComponent(typeof(PlatformController));
 		target = player;
 		depth = transform.position.z;
 	}
 
 	/// <summary>
-	/// The camera follows its target at horOffset beside and heightOffset above it; a shake jolts
-	/// it off that place for as long as shakeTime lasts.
+	/// The camera follows its target at horOffset beside and heightOffset above it, plus the
+	/// look-ahead when the player allows it (facing 0 is right, 1 left); a shake jolts it off that
+	/// place for as long as shakeTime lasts.
 	/// </summary>
 	public virtual void LateUpdate () {
 		transform.position -= shaken;
 		if (following) {
-			transform.position = new Vector3(target.position.x + horOffset, target.position.y + heightOffset, depth - zoom);
+			float ahead = controller.canOffset ? (controller.facing == 0 ? lookAhead : -lookAhead) : 0;
+			transform.position = new Vector3(target.position.x + horOffset + ahead, target.position.y + heightOffset, depth - zoom);
 		}
 		shaken = Vector3.zero;
 		if (shakeTime > 0) {

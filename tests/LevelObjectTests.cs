@@ -680,7 +680,7 @@ public class LevelObjectTests : GameTest
 		Assert.Equal(0, pc.cameraScript.horOffset);
 		dude.transform.position = new Vector3(20, 0, 0);
 		Host.Frame();
-		Assert.Equal(0, camPos.x);
+		Assert.Equal(-3, camPos.x);
 		Enter(start, dude);
 		Assert.Equal(2, Plays(s.gameObject, "move1"));
 	}
@@ -694,7 +694,7 @@ public class LevelObjectTests : GameTest
 		Assert.Equal(1, Plays(t.moverUpper, "moveUp"));
 		dude.transform.position = new Vector3(20, 0, 0);
 		Host.Frame();
-		Assert.Equal(0, camPos.x);
+		Assert.Equal(-3, camPos.x);
 	}
 
 	[Fact]
@@ -723,13 +723,13 @@ public class LevelObjectTests : GameTest
 		Level(() => { zone = Obj("offsetZone"); zone.AddComponent<triggerOffset>(); });
 		pc.cameraScript.runner();
 		Host.Frame();
-		Assert.Equal(10, camPos.x);
+		Assert.Equal(7, camPos.x);
 		Enter(zone, dude);
 		Host.Frame();
 		Assert.Equal(0, camPos.x);
-		Assert.False(pc.canOffset);
 		Exit(zone, dude);
-		Assert.True(pc.canOffset);
+		Host.Frame();
+		Assert.Equal(-3, camPos.x);
 	}
 
 	[Fact]
@@ -767,10 +767,10 @@ public class LevelObjectTests : GameTest
 		});
 		Enter(one.gameObject, dude);
 		Host.Frame();
-		Assert.Equal(10, camPos.x);
+		Assert.Equal(7, camPos.x);
 		Enter(many.gameObject, dude);
 		Host.Frame();
-		Assert.Equal(30, camPos.x);
+		Assert.Equal(27, camPos.x);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class MissingClassesTests : GameTest
 		GameObject zone = null;
 		Host.Layout(() => { pc = Player(); zone = Obj("zone"); zone.AddComponent<camZoomtrigger>(); });
 		Host.Frame();
-		Assert.Equal(new Vector3(0, 5, -30), pc.cam2.transform.position);
+		Assert.Equal(new Vector3(-3, 5, -30), pc.cam2.transform.position);
 		Enter(zone, pc.gameObject);
 		Host.Frame();
 		Assert.Equal(-80, pc.cam2.transform.position.z);
@@ -31,9 +31,9 @@ public class MissingClassesTests : GameTest
 		pc.scoring.health = 1;
 		pc.scoring.ApplyDamage(1);
 		Host.Run(0.5f);
-		Assert.Equal(0, pc.cam2.transform.position.x);
+		Assert.Equal(-3, pc.cam2.transform.position.x);
 		Host.Run(0.6f);
-		Assert.Equal(-20, pc.cam2.transform.position.x);
+		Assert.Equal(-23, pc.cam2.transform.position.x);
 	}
 
 	[Fact]

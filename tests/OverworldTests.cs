@@ -285,7 +285,7 @@ public class OverworldTests : GameTest
 		Assert.True(pc.noMoving);
 		Assert.True(pc.letterbox.renderer.enabled);
 		Host.Frame();
-		Assert.Equal(40, pc.cam2.transform.position.x);
+		Assert.Equal(37, pc.cam2.transform.position.x);
 		Assert.Equal(0, door.openSound.plays);
 		Host.Run(1.48f);
 		Assert.Equal(1, door.openSound.plays);
