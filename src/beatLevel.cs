@@ -25,6 +25,7 @@ public class beatLevel : MonoBehaviour
 			yield return new WaitForSeconds (2);
 			animationTarget.Stop("Take 001");
 				other.gameObject.SendMessage( "beatLevel");
+				StartCoroutine(endLevel());
 	}
 		}
 		/// <summary>
@@ -39,6 +40,7 @@ public class beatLevel : MonoBehaviour
 				PlatformController PlatformScript = (PlatformController)dude.GetComponent(typeof(PlatformController));
 				scoreKeeper scoreKeepScript = (scoreKeeper)dude.GetComponent(typeof(scoreKeeper));
 				StartCoroutine(PlatformScript.levelComplete());
+				scoreKeepScript.endLevel();
 				yield return new WaitForSeconds(5);
 				this.fireworks.SetActive (true);
 			}

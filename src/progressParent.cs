@@ -52,8 +52,8 @@ public class progressParent : MonoBehaviour
         // With no saved score, the inspector value of stageHigh is used.
         stageHigh = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + level, stageHigh);
 
-        // A locked level shows the requirement text, then the assignment below overwrites that
-        // text with the level name.
+        ((TextMesh)levelText.GetComponent(typeof(TextMesh))).text = string.Empty + levelName;
+
         if (totalPaperClips < paperClipsRequired)
         {
             ((TextMesh)levelText.GetComponent(typeof(TextMesh))).text = "Locked \n Requires " + paperClipsRequired + " Paperclips";
@@ -61,8 +61,6 @@ public class progressParent : MonoBehaviour
             button.gameObject.SetActive(false);
             paperClipsArt.gameObject.SetActive(false);
         }
-
-        ((TextMesh)levelText.GetComponent(typeof(TextMesh))).text = string.Empty + levelName;
 
         if (totalPaperClips >= paperClipsRequired)
         {

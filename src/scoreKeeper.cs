@@ -908,7 +908,7 @@ public class scoreKeeper : MonoBehaviour {
 	
 	public void endLevel() {
 		
-		
+		StartCoroutine(beatLevelScoreKeeper());
 	}
 	
 	/// <summary>
