@@ -283,4 +283,292 @@ public class ScoreTests : GameTest
 		Assert.Equal("10", sk.finalScoreGUI.text);
 		Assert.True(sk.menuCompleteButtons[0].activeSelf);
 	}
+
+	[Fact]
+	public void AKeyOpensTheBossDoorAndASpaceKeyRaisesTheSteps()
+	{
+		bossDoor key = null, space = null;
+		Level(() =>
+		{
+			key = Add<bossDoor>(Obj("keyDoor"));
+			key.key = true;
+			space = Add<bossDoor>(Obj("spaceDoor"));
+			space.spaceKey = true;
+			foreach (GameObject step in new[] { space.step1, space.step2, space.step3 }) Tween(step, "moveUp");
+			pc.cameraScript.beatTargets = new[] { dude.transform, space.step1.transform };
+		});
+		Enter(key.gameObject, dude);
+		Enter(space.gameObject, dude);
+		Host.Frame();
+		Assert.False(key);
+		Assert.True(key.myDoorAnimation.IsPlaying("open"));
+		Assert.False(key.blocker.activeSelf);
+		Assert.False(space);
+		Assert.True(pc.letterbox.renderer.enabled);
+		Assert.True(pc.noMoving);
+		Assert.Equal(1, space.step3.GetComponent<iTweenEvent>().plays);
+		Assert.Equal(2, GameObject.FindObjectsOfType(typeof(GameObject)).Count(o => o.name.StartsWith("keyDoor.keyPoof")));
+	}
+
+	[Fact]
+	public void PowerUpPickupsChangeFormAndFuelOnlyTheFuelOneIsUsedUp()
+	{
+		Level();
+		powerUps jet = Pickup<powerUps>("jetPickup", p => p.powerUpType = 7);
+		powerUps fuel = Pickup<powerUps>("fuelPickup", p => p.powerUpType = 10);
+		Enter(jet.gameObject, dude);
+		Enter(fuel.gameObject, dude);
+		Host.Frame();
+		Assert.True(pc.jetpackDude.activeSelf);
+		Assert.True(jet);
+		Assert.False(fuel);
+		Assert.True(pc.canJet);
+		Assert.True(pc.fuelParent.activeSelf);
+	}
+
+	[Fact]
+	public void FuelStaysAndPowerDownTurnsTheSnowBackOn()
+	{
+		Level(() => Prop("snow"));
+		triggerpresent fuel = Pickup<triggerpresent>("fuel", p => p.fuel = true);
+		triggerpresent down = Pickup<triggerpresent>("down", p => p.powerDown = p.snowSwitchOn = true);
+		Enter(fuel.gameObject, dude);
+		Enter(down.gameObject, dude);
+		Host.Frame();
+		Assert.True(fuel);
+		Assert.True(pc.canJet);
+		Assert.False(down);
+		Assert.True(GameObject.Find("snow").particleEmitter.emit);
+		Assert.Same(pc.boxBase, pc.guyToFlip);
+		fuel.SendMessage("altLight");
+		Assert.False(fuel.lightNorm.activeSelf);
+		Assert.True(fuel.lightAlt.activeSelf);
+	}
+
+	[Fact]
+	public void AGiftBoxOpensOnceForTenPointsAndABouncerAlwaysBounces()
+	{
+		present box = null;
+		Level(() => { box = Add<present>(Prop("box")); box.bouncer = true; Tween(box.itemToWiggle, "pop"); });
+		Enter(box.gameObject, dude);
+		Assert.Equal("10", sk.scoreGUI.text);
+		Assert.True(box.animationTarget.IsPlaying("open"));
+		Assert.False(box.OpenParts.particleEmitter.emit);
+		Host.Run(0.3f);
+		Assert.True(box.OpenParts.particleEmitter.emit);
+		Assert.True(pc.transform.position.y > 0);
+		Enter(box.gameObject, dude);
+		present opened = Add<present>(Prop("opened"));
+		opened.SendMessage("isUsed");
+		Enter(opened.gameObject, dude);
+		Assert.True(opened.animationTarget.IsPlaying("open"));
+		Assert.Equal(10, sk.score);
+		Assert.Equal(3, box.growSound.plays);
+	}
+
+	[Fact]
+	public void CurrencySpendsOnlyWhatTheBalanceCovers()
+	{
+		CurrencyTracker bank = null;
+		PlayerPrefs.SetInt("currency", 2);
+		Host.Layout(() => bank = Add<CurrencyTracker>(Obj("bank")));
+		Host.Frame();
+		Assert.Equal("2", bank.currencyGUI.text);
+		bank.SendMessage("add5");
+		bank.SendMessage("spend10");
+		Assert.Equal("7", bank.currencyGUI.text);
+		Assert.Equal(7, PlayerPrefs.GetInt("currency"));
+		bank.SendMessage("spend3");
+		Assert.Equal("4", bank.currencyGUI.text);
+		Assert.Equal(4, PlayerPrefs.GetInt("currency"));
+	}
+
+	[Fact]
+	public void ALockedShopItemIsBoughtThroughThePopupWhenTheCashCovers()
+	{
+		lockItems item = null, popup = null;
+		PlayerPrefs.SetInt("currency", 30);
+		Host.Layout(() =>
+		{
+			item = Add<lockItems>(Prop("item3"));
+			item.itemNumber = 3;
+			item.cost = 25;
+			popup = Add<lockItems>(Prop("popup"));
+			item.popupConfirm = popup.popupConfirm = popup.gameObject;
+			item.puConfirm = popup;
+			popup.guyFace = Add<faceAnimations>(Obj("guy"));
+			Tween(popup.gameObject, "pop");
+			popup.gameObject.SetActive(false);
+		});
+		Host.Frame();
+		item.SendMessage("selecyItem");
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal("25", item.confirmText.text);
+		popup.SendMessage("unlockItem");
+		Assert.Equal(5, PlayerPrefs.GetInt("currency"));
+		Assert.Equal("5", popup.currencyGUI.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("item3"));
+		Assert.False(item.renderer.enabled);
+		Assert.False(popup.gameObject.activeSelf);
+		Assert.Equal(1, popup.guyFace.ooohSound.plays);
+		popup.gameObject.SetActive(true);
+		popup.SendMessage("unlockItem");
+		Assert.Equal(5, PlayerPrefs.GetInt("currency"));
+		Assert.Equal(1, popup.guyFace.frownSound.plays);
+		popup.SendMessage("closePUConfrim");
+		Assert.False(popup.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void DeletingOneSaveSlotLeavesTheOthers()
+	{
+		deleteProfile del = null;
+		foreach (string p in new[] { "player1", "player2" })
+		{
+			PlayerPrefs.SetInt(p + "lives", 3);
+			PlayerPrefs.SetInt(p + "pointscore101", 500);
+			PlayerPrefs.SetInt(p + "totalClips", 9);
+			PlayerPrefs.SetInt(p + "clip2803", 1);
+			PlayerPrefs.SetInt(p + "BN1002", 1);
+		}
+		Host.Layout(() => del = Obj("delete").AddComponent<deleteProfile>());
+		del.player = "player2";
+		del.StartCoroutine(del.deletePlayer());
+		Assert.Contains("calling delete for player2", Host.log);
+		foreach (string k in new[] { "lives", "pointscore101", "totalClips", "clip2803", "BN1002" })
+		{
+			Assert.False(PlayerPrefs.HasKey("player2" + k));
+			Assert.True(PlayerPrefs.HasKey("player1" + k));
+		}
+	}
+
+	static progressParent Row(string level, int required)
+	{
+		progressParent row = Add<progressParent>(Prop("row" + level));
+		row.gotoLevel = row.levelName = level;
+		row.paperClipsRequired = required;
+		row.levelText.AddComponent<TextMesh>();
+		return row;
+	}
+
+	[Fact]
+	public void LevelRowsShowLockedIncompleteOrTheirBest()
+	{
+		progressParent locked = null, open = null, fresh = null;
+		PlayerPrefs.SetString("player", "p1");
+		PlayerPrefs.SetInt("p1totalClips", 5);
+		PlayerPrefs.SetInt("p1clipsLevel102", 2);
+		PlayerPrefs.SetInt("p1pointscore102", 700);
+		PlayerPrefs.SetInt("p1BN102", 1);
+		Host.Layout(() => { locked = Row("103", 10); open = Row("102", 3); fresh = Row("101", 0); });
+		Host.Frame();
+		Assert.Equal("Locked \n Requires 10 Paperclips", locked.levelText.GetComponent<TextMesh>().text);
+		Assert.Same(locked.AltBar, locked.barArt.renderer.material.mainTexture);
+		Assert.False(locked.button.activeSelf);
+		Assert.Equal("102", open.levelText.GetComponent<TextMesh>().text);
+		Assert.Same(open.paperclips02, open.paperClipsArt.renderer.material.mainTexture);
+		Assert.Equal("High Score - 700", open.highScoreGUI.text);
+		Assert.Same(open.buttonTexture, open.button.renderer.material.mainTexture);
+		Assert.Equal("Incomplete", fresh.highScoreGUI.text);
+	}
+
+	[Fact]
+	public void TheWorldTotalShowsThePlayersClips()
+	{
+		worldTotals total = null;
+		PlayerPrefs.SetString("player", "p1");
+		PlayerPrefs.SetInt("p1totalClips", 12);
+		Host.Layout(() => total = Add<worldTotals>(Obj("total")));
+		Host.Frame();
+		Assert.Equal("12/50", total.PaperClipsTotalGUI.text);
+	}
+
+	[Fact]
+	public void TheScoreSaverSumsTheNumberedBests()
+	{
+		scoreSaver saver = null;
+		PlayerPrefs.SetInt("pointscore1", 100);
+		PlayerPrefs.SetInt("pointscore4", 20);
+		PlayerPrefs.SetInt("pointscore17", 3);
+		PlayerPrefs.SetInt("pointscore-95", 4);
+		Host.Layout(() => saver = Obj("saver").AddComponent<scoreSaver>());
+		Host.Frame();
+		Assert.Equal(120, saver.c1);
+		Assert.Equal(127, saver.cCombined);
+	}
+
+	static appearAfterX Helper(string level)
+	{
+		appearAfterX a = Add<appearAfterX>(Obj("helper" + level));
+		a.level = level;
+		a.showMessage = a.removeSomething = true;
+		return a;
+	}
+
+	[Fact]
+	public void HelpersAppearForAJustBeatenOrScoredLevel()
+	{
+		appearAfterX beat = null, scored = null, none = null;
+		PlayerPrefs.SetString("player", "p1");
+		PlayerPrefs.SetString("p1justBeat", "102");
+		PlayerPrefs.SetInt("p1pointscore101", 10);
+		Level(() => { beat = Helper("102"); scored = Helper("101"); none = Helper("103"); });
+		Enter(beat.gameObject, dude);
+		Host.Run(0.2f);
+		Assert.True(beat.helper.activeSelf);
+		Assert.True(beat.helper_message.activeSelf);
+		Assert.False(beat.junkToRemove.activeSelf);
+		Assert.True(scored.helper.activeSelf);
+		Assert.False(scored.junkToRemove.activeSelf);
+		Assert.False(none.helper.activeSelf);
+		Assert.True(none.junkToRemove.activeSelf);
+	}
+
+	[Fact]
+	public void TheBonusPanelOpensTheGamesTheButtonTotalReaches()
+	{
+		miniGameUI ui = null;
+		PlayerPrefs.SetString("player", "p1");
+		PlayerPrefs.SetInt("p1buttonTotal", 20);
+		PlayerPrefs.SetInt("p1pointscore802", 640);
+		Host.Layout(() => ui = Add<miniGameUI>(Obj("bonusPanel")));
+		Assert.False(ui.questions.activeSelf);
+		Assert.True(ui.bonus1bar.activeSelf);
+		Assert.Equal("High Score 0", ui.score1GUI.text);
+		Assert.Equal("High Score 640", ui.score2GUI.text);
+		Assert.False(ui.bonus3bar.activeSelf);
+	}
+
+	[Fact]
+	public void TheStartTriggerPutsThePlayerAtTheSpawnPoint()
+	{
+		GameObject start = null, spawn = null;
+		Level(() =>
+		{
+			spawn = Obj("spawnPoint");
+			spawn.transform.position = new Vector3(-5, 3, 0);
+			spawn.AddComponent<LevelSpawn>();
+			start = Obj("start");
+			start.AddComponent<startTrigger>();
+		});
+		spawn.SendMessage("spawnStuff");
+		Enter(start, dude);
+		Assert.Equal(new Vector3(-5, 3, 0), pc.transform.position);
+	}
+
+	[Fact]
+	public void AutoTextTypesOneLetterPerTickAndRestartsOnWriteText()
+	{
+		autoText t = null;
+		Host.Layout(() => { t = Add<autoText>(Obj("tut")); t.Text = "Hi"; t.additionalLines = new[] { "go" }; });
+		Host.Run(0.1f);
+		Assert.Equal("Hi", t.wordsTEXT.text);
+		Host.Run(0.3f);
+		Assert.Equal("Hi\ngo", t.wordsTEXT.text);
+		t.SendMessage("WriteText", "Yo");
+		Assert.Equal("", t.wordsTEXT.text);
+		Assert.Equal(1, t.tutorialSound.plays);
+		Host.Run(0.2f);
+		Assert.Equal("Yo", t.wordsTEXT.text);
+	}
 }
