@@ -119,7 +119,7 @@ public class kb : MonoBehaviour {
     		PlayerPrefs.SetString("gotoLevel", gotoLevel);
     		PlayerPrefs.SetInt("cutscene", cutscene);
     		PlayerPrefs.SetInt("background", bg);
-    		PlayerPrefs.SetInt("toggleButtons", controls);
+    		PlayerPrefs.SetInt("controls", controls);
     		PlayerPrefs.SetInt("vdayHud", vdayHud);
     		if(jigTotal >= requirement){
     			this.levelControl.levelLoad();
