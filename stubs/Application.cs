@@ -12,9 +12,7 @@ namespace UnityEngine
 	{
 		public static float time { get { return (float)Host.time; } }
 		public static float deltaTime { get { return Host.deltaTime; } }
-		public static float fixedDeltaTime { get { return Host.deltaTime; } }
 		public static float timeScale { get { return Host.timeScale; } set { Host.timeScale = value; } }
-		public static int frameCount { get { return Host.frame; } }
 	}
 
 	public static class Application
@@ -44,11 +42,9 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return store.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0) { return store.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return store.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetInt(string key, int value) { store[key] = value; }
-		public static void SetFloat(string key, float value) { store[key] = value; }
 		public static void SetString(string key, string value) { store[key] = value; }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
 		public static void DeleteKey(string key) { store.Remove(key); }
@@ -143,8 +139,6 @@ namespace UnityEngine
 
 		/// <summary>A number from min to max, both included.</summary>
 		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
-
-		public static float value { get { return (float)source.NextDouble(); } }
 
 		internal static void Reset() { source = new System.Random(1); }
 	}

@@ -52,22 +52,11 @@ namespace UnityEngine
 	{
 		public float intensity = 1;
 		public LightShadows shadows;
-		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-
-		public static Camera main
-		{
-			get
-			{
-				foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera"))
-					if (g.camera && g.camera.enabled) return g.camera;
-				return null;
-			}
-		}
 
 		/// <summary>The direction through a screen point, in the camera's local space, at depth 1.</summary>
 		Vector3 Through(Vector3 screen)
@@ -92,6 +81,5 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Rect pixelInset;
-		public Texture texture;
 	}
 }

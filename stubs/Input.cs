@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, Return, Space, X, Y, A, B, JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3 }
+	public enum KeyCode { None, Escape, X, JoystickButton3 }
 
 	public struct Touch
 	{
@@ -34,10 +34,8 @@ namespace UnityEngine
 		internal static void Reset() { axes.Clear(); buttons.Clear(); keys.Clear(); touches = new Touch[0]; }
 
 		public static float GetAxisRaw(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0; }
-		public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
 		public static bool GetButton(string buttonName) { return buttons.ContainsKey(buttonName); }
 		public static bool GetButtonDown(string buttonName) { return buttons.TryGetValue(buttonName, out int f) && f == Host.frame; }
-		public static bool GetKey(KeyCode key) { return keys.ContainsKey(key.ToString()); }
 		public static bool GetKeyDown(KeyCode key) { return keys.TryGetValue(key.ToString(), out int f) && f == Host.frame; }
 		public static bool anyKeyDown { get { return keys.Values.Any(f => f == Host.frame) || buttons.Values.Any(f => f == Host.frame); } }
 		public static string inputString { get { return string.Concat(keys.Where(k => k.Value == Host.frame && k.Key.Length == 1).Select(k => k.Key.ToLowerInvariant())); } }

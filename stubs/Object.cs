@@ -102,7 +102,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public bool CompareTag(string tag) { return owner.CompareTag(tag); }
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
@@ -141,17 +140,11 @@ namespace UnityEngine
 			return m == null ? null : Host.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
 		}
 
-		public void StopAllCoroutines() { Host.StopCoroutines(this); }
-
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
-
-		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, -1); }
 
 		public void CancelInvoke() { Host.CancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
-
-		public bool IsInvoking(string methodName) { return Host.IsInvoking(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
