@@ -236,7 +236,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb) { StopCoroutines(mb); invokes.RemoveAll(i => i.owner == mb); }
 		}
 
-		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation, bool place)
+		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -249,8 +249,8 @@ namespace UnityEngine
 				clone.name = source.name + "(Clone)";
 				foreach (KeyValuePair<Object, Object> pair in map.ToList())
 					if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-				if (place) { clone.transform.position = position; clone.transform.rotation = rotation; }
-				else { clone.transform.position = source.transform.position; clone.transform.rotation = source.transform.rotation; }
+				clone.transform.position = position;
+				clone.transform.rotation = rotation;
 			}
 			finally { deferWake--; }
 			WakePending();
@@ -456,8 +456,7 @@ namespace UnityEngine
 			{
 				while (invokes.Contains(inv) && time + 1e-5 >= inv.at)
 				{
-					if (inv.rate < 0) invokes.Remove(inv);
-					else inv.at += inv.rate > 0 ? inv.rate : frameTime;
+					inv.at += inv.rate > 0 ? inv.rate : frameTime;
 					if (!inv.owner.destroyed && inv.owner.gameObject.activeInHierarchy) Call(inv.owner, inv.method);
 				}
 			}

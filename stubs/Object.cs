@@ -45,12 +45,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			return Host.Instantiate(original, position, rotation, true);
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			return Host.Instantiate(original, Vector3.zero, Quaternion.identity, false);
+			return Host.Instantiate(original, position, rotation);
 		}
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }

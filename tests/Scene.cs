@@ -41,7 +41,7 @@ public abstract class GameTest : IDisposable
 			Type t = f.FieldType;
 			string name = c.name + "." + f.Name;
 			if (t == typeof(GameObject)) f.SetValue(c, Prop(name));
-			else if (typeof(Texture).IsAssignableFrom(t)) f.SetValue(c, Activator.CreateInstance(t, true) is Texture tex ? Named(tex, name) : null);
+			else if (typeof(Texture).IsAssignableFrom(t)) f.SetValue(c, Named((Texture)Activator.CreateInstance(t), name));
 			else if (typeof(Component).IsAssignableFrom(t) && t.Assembly == typeof(GameObject).Assembly)
 			{
 				GameObject prop = Prop(name);
