@@ -87,6 +87,9 @@ public class PlatformController : MonoBehaviour {
 	// Private stuff
 	Transform thisTransform;
 	CharacterController character;
+	// The controller's size in the scene, which the buggy form changes and the other forms restore.
+	float setRadius;
+	Vector3 setCenter;
 	Vector3 velocity;
 	public bool canJump = true;
 	public bool canSpin = true;
@@ -129,6 +132,8 @@ public class PlatformController : MonoBehaviour {
 		fallspeed = setfallSpeed;
 		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));
+		setRadius = character.radius;
+		setCenter = character.center;
 		dragon.gameObject.SetActiveRecursively(false);
 
 
@@ -253,6 +258,14 @@ public class PlatformController : MonoBehaviour {
 			boxCoptor.gameObject.SetActiveRecursively(false);
 			submarine.gameObject.SetActiveRecursively(false);
 			sledDude.gameObject.SetActiveRecursively(false);
+			spaceGuy.gameObject.SetActive(false);
+			sledDude2.gameObject.SetActiveRecursively(false);
+			cartDude.gameObject.SetActiveRecursively(false);
+			buggy.gameObject.SetActiveRecursively(false);
+			jetpackDude.gameObject.SetActiveRecursively(false);
+			canJet = false;
+			character.radius = setRadius;
+			character.center = setCenter;
 			mainChar.gameObject.SetActiveRecursively(true);
 			// makeJump runs while runnerStyle is still set, before it is cleared on the next line.
 			if(runnerStyle) {
@@ -298,6 +311,8 @@ public class PlatformController : MonoBehaviour {
 			headBopper.gameObject.SetActiveRecursively(true);
 			cameraScript.heightOffset = 7;
 			canJet = false;
+			character.radius = setRadius;
+			character.center = setCenter;
 
 			//main
 			if(powerUpType == 1) {

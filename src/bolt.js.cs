@@ -9,16 +9,24 @@ public class bolt : MonoBehaviour {
 	public GameObject boom;
 	private Transform thisTransform; 
 	public float done;
+	private bool touched;
 	
-	public virtual void Start () {
+	public virtual IEnumerator Start () {
 		thisTransform = (Transform)GetComponent(typeof(Transform)); 
 		// The scene must contain an object named "boomSound2" with an AudioSource.
 		boom = GameObject.Find("boomSound2");
+		// A bolt that touches nothing expires done seconds after it is fired.
+		yield return new WaitForSeconds(done);
+		if (!touched) {
+			boom.audio.Play();
+			GameObject poofFadedAway =  (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
+			Destroy (gameObject);
+		}
 	}
 	
  	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{	
-
+			touched = true;
 			// A poof spawns on every trigger contact, whatever the tag.
 			GameObject poofHitBlock = (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
 			

@@ -106,10 +106,10 @@ public class PlayerTests : GameTest
 			Assert.Equal(f.type == 3, pc.coptor);
 			Assert.Equal(f.type == 8, pc.canJet);
 			Assert.Equal(f.type == 5 ? 3 : 7, pc.cameraScript.heightOffset);
+			Assert.Equal(f.type == 11 ? 1.8f : 0.5f, cc.radius);
+			Assert.Equal(f.type == 11 ? 1.66f : 0, cc.center.y);
 		}
 		Assert.Same(pc.GPBGnorm, pc.GPbackground.renderer.material.mainTexture);
-		Assert.Equal(1.8f, cc.radius);
-		Assert.Equal(1.66f, cc.center.y);
 		pc.nodragonCostume();
 		Form(9);
 		Assert.False(pc.dragon.activeSelf);
@@ -345,7 +345,7 @@ public class PlayerTests : GameTest
 		Host.Layout(() =>
 		{
 			boom = Prop("boomSound2");
-			b = new[] { Add<bolt>(Obj("b1")), Add<bolt>(Obj("b2")), Add<bolt>(Obj("b3")) };
+			b = new[] { Add<bolt>(Obj("b1")), Add<bolt>(Obj("b2")), Add<bolt>(Obj("b3")), Add<bolt>(Obj("b4")) };
 			baddie = Hit("baddie"); block = Hit("breakBlock"); wall = Hit("Untagged");
 		});
 		foreach (bolt x in b) x.done = 1;
@@ -361,9 +361,9 @@ public class PlayerTests : GameTest
 		Assert.Equal(2, boom.audio.plays);
 		Assert.Equal(4, Clones());
 		Host.Run(1);
-		Assert.False(b[2]);
-		Assert.Equal(3, boom.audio.plays);
-		Assert.Equal(5, Clones());
+		Assert.False(b[2] || b[3]);
+		Assert.Equal(4, boom.audio.plays);
+		Assert.Equal(6, Clones());
 	}
 
 	[Fact]
