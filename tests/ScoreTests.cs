@@ -333,10 +333,10 @@ public class ScoreTests : GameTest
 		triggerpresent fuel = Pickup<triggerpresent>("fuel", p => p.fuel = true);
 		triggerpresent down = Pickup<triggerpresent>("down", p => p.powerDown = p.snowSwitchOn = true);
 		Enter(fuel.gameObject, dude);
+		Assert.True(pc.canJet);
 		Enter(down.gameObject, dude);
 		Host.Frame();
 		Assert.True(fuel);
-		Assert.True(pc.canJet);
 		Assert.False(down);
 		Assert.True(GameObject.Find("snow").particleEmitter.emit);
 		Assert.Same(pc.boxBase, pc.guyToFlip);
