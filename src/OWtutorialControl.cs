@@ -16,8 +16,8 @@ public class OWtutorialControl : MonoBehaviour
     public GameObject helperLoc;
 
     /// <summary>
-    /// The short delay before the pop-up spawns gives a deactivate started by a quick exit and
-    /// re-entry time to run first.
+    /// The pop-up spawns 0.1 seconds after the player enters; entering again cancels a deactivate
+    /// still waiting from a quick exit.
     /// </summary>
     public virtual IEnumerator activate()
     {
@@ -54,6 +54,7 @@ public class OWtutorialControl : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
+            this.StopAllCoroutines();
             this.StartCoroutine_Auto(this.activate());
         }
     }

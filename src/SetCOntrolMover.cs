@@ -29,6 +29,12 @@ public class SetCOntrolMover : MonoBehaviour
 	
 	public Vector2 startingPosition; // Holds the starting position of the guiTexture
 	public Vector2 startingScreenCenter;
+	// The inset the scene gives; each LateUpdate applies the saved layout to it afresh.
+	Rect sceneInset;
+
+	void Awake(){
+	sceneInset = guiTexture.pixelInset;
+	}
 /// <summary>
 /// Reads the saved layout every frame. Keys never saved read as 0, which leaves that offset out.
 /// </summary>
@@ -53,6 +59,7 @@ padW = PlayerPrefs.GetInt("padW");
 	
 	//upd move button to one in preferences
 	void  LateUpdate (){
+		guiTexture.pixelInset = sceneInset;
 	//adjustable joystick
 		if(joystick){
 			//x position

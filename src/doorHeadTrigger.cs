@@ -33,7 +33,7 @@ public class doorHeadTrigger : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		
 		// The door opens with the boss-win effects only when this level was the one just beaten
-		// and the player has entered the trigger.
+		// and the player is inside the trigger.
 		if (justBeat == level & canDo){
 	 	StartCoroutine(justBeatBoss());
 		}
@@ -58,7 +58,7 @@ public class doorHeadTrigger : MonoBehaviour {
 	public void OnTriggerExit(Collider other) {
 		if (other.gameObject.CompareTag("Player"))
 		{
-			canDo = true;
+			canDo = false;
 		}
 	}
 	public IEnumerator justBeatBoss(){

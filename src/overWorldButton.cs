@@ -159,6 +159,7 @@ public void OnTriggerEnter (Collider other) {
 }
    
 public void OnTriggerExit (Collider other) {
+    if (!other.gameObject.CompareTag("Player")) return;
     foreach (GameObject uh in lights){uh.SetActive(false);}
     levelText = GameObject.Find("levelName");
     iTweenEvent.GetEvent(UiTitleBar, "moveOff").Play();

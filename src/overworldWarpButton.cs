@@ -7,6 +7,8 @@ public string locName;
 public GameObject target;
 public GameObject fader;
 public GameObject hudParent;
+// True while the player stands in this button's trigger.
+public bool canWarp;
 	public void Start () {
 		warpLocation = GameObject.Find("" + locName);
 		target = GameObject.Find("dude");
@@ -16,8 +18,8 @@ public GameObject hudParent;
 	
 public void Update () {
 
-// Every buttY press starts a new warp, with no check that the player is nearby.
-if(Input.GetButtonDown("buttY")){
+// A buttY press starts a warp from the button the player stands on.
+if(Input.GetButtonDown("buttY") && canWarp){
 StartCoroutine(Warp());
 }
 }
@@ -40,5 +42,15 @@ StartCoroutine(Warp());
 		Debug.Log("done");
 	} 
 	
+	public void OnTriggerEnter (Collider other) {
+		if (other.gameObject.CompareTag("Player")) {
+			canWarp = true;
+		}
+	}
 
+	public void OnTriggerExit (Collider other) {
+		if (other.gameObject.CompareTag("Player")) {
+			canWarp = false;
+		}
+	}
 }

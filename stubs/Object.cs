@@ -137,6 +137,8 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
 
+		public void StopAllCoroutines() { Host.StopCoroutines(this); }
+
 		public void CancelInvoke() { Host.CancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }

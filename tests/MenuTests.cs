@@ -412,6 +412,7 @@ public class MenuTests : GameTest
 			mover.jumpbutton = true;
 		});
 		Host.Frame();
+		Host.Frame();
 		Assert.Equal(new Rect(455, 145, 89, 89), mover.guiTexture.pixelInset);
 		Assert.Equal(new Vector2(499.5f, 189.5f), mover.startingScreenCenter);
 	}

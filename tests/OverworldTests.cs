@@ -191,6 +191,9 @@ public class OverworldTests : GameTest
 		});
 		Host.Frame();
 		PressY();
+		Assert.False(pc.noMoving);
+		Enter(GameObject.Find("warp"), pc.gameObject);
+		PressY();
 		Assert.True(pc.noMoving);
 		Assert.Equal(1, GameObject.Find("warpSound").audio.plays);
 		Assert.Equal(1, Plays("hudPARENT", "moveOut"));
