@@ -14,9 +14,8 @@ public class LevelSpawn : MonoBehaviour
 		OWposY = PlayerPrefs.GetInt ("owPosYlevel");
 		OWposZ = PlayerPrefs.GetInt ("owPosZlevel");
 		SpawnPos = new Vector3 (OWposX, OWposY, OWposZ);
-		// An x of 0 is taken to mean no position has been saved, and the object then keeps its own
-		// position.
-		if (OWposX != 0)
+		// Without a saved checkpoint the object keeps its own position.
+		if (PlayerPrefs.GetInt ("checkPointSave") == 1)
 						transform.position = SpawnPos;
 	}
 

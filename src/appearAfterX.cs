@@ -69,7 +69,7 @@ public class appearAfterX : MonoBehaviour
 	public virtual void OnTriggerExit(Collider other)
 	{
 		if (other.gameObject.CompareTag("Player"))
-			canDo = true;
+			canDo = false;
 	}
 	
 	public virtual void Main()

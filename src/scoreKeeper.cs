@@ -208,6 +208,7 @@ public class scoreKeeper : MonoBehaviour {
 		// Must be read before setScoreOnUI, which compares the running score against this stored
 		// best.
 		stageHigh = PlayerPrefs.GetInt(""+player+"pointscore" + level);
+		stageHighGUI.text = ("" + stageHigh);
 		
 		setScoreOnUI();
 	
@@ -495,10 +496,11 @@ public class scoreKeeper : MonoBehaviour {
 		
 		if (!inCin) {
 		 
-		 
-			// takeDamage gates only the subtraction; the health bar and death checks below still
-			// run on every call, so a second hit during the grace window can re-run respawn or
-			// death while health is still at or below zero.
+			// Only the hit that empties the bar runs the death checks below; hits while it is still
+			// empty, before respawn refills it, cost nothing more.
+			bool hadHealth = health > 0;
+			// takeDamage gates only the subtraction; the health bar checks below still run on every
+			// call.
 			if (takeDamage) {
 			
 				health -= damage;
@@ -535,11 +537,11 @@ public class scoreKeeper : MonoBehaviour {
 		
 			 // if health is used up then die
 			 
-			if (health <= 0) {
+			if (health <= 0 && hadHealth) {
 				
 				// In normal play a depleted bar costs one life: with lives left the player
 				// respawns, otherwise the run ends with the death menu.
-				if (!bonusMode) {
+				if (!bonusMode && !FinalBoss) {
 	
 					lives -= 1;
 			
@@ -557,8 +559,7 @@ public class scoreKeeper : MonoBehaviour {
 				
 				
 				
-				// Runs after the normal-mode branch, so when FinalBoss is set outside bonus mode
-				// lives is decremented twice for one death.
+				// At the final boss a death costs one life here and ends with bossEnd, not respawn.
 				if (FinalBoss) {
 					
 					lives -= 1;

@@ -168,6 +168,7 @@ public class ScoreTests : GameTest
 		pc.transform.position = new Vector3(60, 0, 0);
 		sk.health = 3;
 		Enter(zone, dude);
+		Enter(zone, dude);
 		Assert.Equal("x4", sk.livesGUI.text);
 		Assert.Equal(4, PlayerPrefs.GetInt("p1lives"));
 		Host.Run(1.1f);
@@ -233,6 +234,7 @@ public class ScoreTests : GameTest
 		dude.SendMessage("isFinalBoss");
 		sk.takeDamage = true;
 		sk.ApplyDamage(4);
+		Assert.Equal("x4", sk.livesGUI.text);
 		Assert.True(menu.activeSelf);
 		Assert.False(dude.activeSelf);
 	}
