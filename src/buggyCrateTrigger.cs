@@ -51,9 +51,8 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
 
     public new virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        // There is no guard on shot, so a second player entry during the delay starts another
-        // explosion and pickup.
-        if (other.gameObject.CompareTag("Player"))
+        // Once shot, a second player entry during the delay starts no other explosion or pickup.
+        if (other.gameObject.CompareTag("Player") && !shot)
         {
             other.gameObject.SendMessage("buggyHit");
             UnityEngine.Debug.Log("hit box trigger with the buggy");

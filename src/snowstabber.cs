@@ -120,8 +120,8 @@ public class snowstabber : MonoBehaviour {
         baddieHitSound.Play();
         health = health - damage;
         // Health 1 with damage 1 dies on the first hit; shot stops Update before the shrink and
-        // poofs.
-        if (health < 1) {
+        // poofs, and keeps later hits from running the death again.
+        if (health < 1 && !shot) {
             shot = true;
             yield return new WaitForSeconds(0.1f);
             (iTweenEvent.GetEvent(self, "shrink")).Play();

@@ -83,13 +83,13 @@ public class spaceBoss : MonoBehaviour {
         else if (health <= 30) healthBar.renderer.material.color = Color.red;
 
         // Health of 0 or less counts as dead. The bar is hidden by zeroing its alpha rather than
-        // being disabled.
+        // being disabled. Only the hit that takes health there starts the death sequence.
         if (health < 1)
         {
             Color barColor = healthBar.renderer.material.color;
             barColor.a = 0;
             healthBar.renderer.material.color = barColor;
-            StartCoroutine(dead());
+            if (health + damage >= 1) StartCoroutine(dead());
         }
     }
 

@@ -444,6 +444,11 @@ public class EnemyTests : GameTest
 		Assert.Equal(0, X(s), 1);
 		Host.Run(1);
 		Assert.Equal(2, X(s), 1);
+		s.gameObject.SendMessage("snowball", 1);
+		s.gameObject.SendMessage("snowball", 1);
+		Host.Run(1);
+		Assert.Equal(1, N("stab.particlePoof"));
+		Assert.Equal(100, Score);
 	}
 
 	[Fact]
@@ -553,6 +558,7 @@ public class EnemyTests : GameTest
 		Assert.Equal(7.29f, b.healthBar.transform.localScale.x, 2);
 		Assert.Equal(1, b.bossHit.plays);
 		b.SendMessage("snowball", 27);
+		b.SendMessage("snowball", 1);
 		Assert.Equal(0, b.healthBar.renderer.material.color.a);
 		Assert.True(pc.noMoving && pc.scoring.inCin);
 		Assert.False(pc.scoring.takeDamage);
@@ -560,7 +566,7 @@ public class EnemyTests : GameTest
 		Host.Frame();
 		Assert.False(b.bossMusic);
 		Host.Run(3.6f);
-		Assert.Equal(4 + 12, N("boss.boltPoof"));
+		Assert.Equal(5 + 12, N("boss.boltPoof"));
 		Assert.Equal(5, GameObject.Find("boomSound2").audio.plays);
 		Assert.False(b.actualGuy.activeSelf);
 		Assert.Equal(1, Plays(b.key, "keyMove"));
