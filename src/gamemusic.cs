@@ -15,9 +15,9 @@ public class gamemusic : MonoBehaviour
 		this.gameObject.tag = "sound";
 		// The menu music persists across scenes and is found by name. It is removed so that the
 		// two tracks never overlap.
-		GameObject follow = GameObject.Find ("menuMusic");
-		if (follow) {
-			UnityEngine.Object.Destroy (follow);
+		GameObject menuMusic = GameObject.Find ("menuMusic");
+		if (menuMusic) {
+			UnityEngine.Object.Destroy (menuMusic);
 		}
 
 		this.music.Play ();

@@ -17,8 +17,8 @@ public class jukeBoxRemote : MonoBehaviour {
 	if(songNumber!=0){
 	// Requires an object named "jukeBox" carrying the jukeBox component to already exist when
 	// Awake runs.
-	GameObject  gameObject = GameObject.Find("jukeBox");
-	var jb = gameObject.GetComponent(typeof(jukeBox)) as jukeBox;
+	GameObject jukeBoxObject = GameObject.Find("jukeBox");
+	var jb = jukeBoxObject.GetComponent<jukeBox>();
 	if (songNumber==1){jb.s1();}
 	if (songNumber==2){jb.s2();}
 	if (songNumber==3){jb.s3();}

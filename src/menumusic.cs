@@ -13,7 +13,7 @@ public class menumusic : MonoBehaviour
 	public virtual void Awake ()
 	{
 		// This object survives scene loads until gamemusic destroys it by the name "menuMusic".
-		UnityEngine.Object.DontDestroyOnLoad (((UnityEngine.Object)(((Component)(this)).gameObject)));
+		DontDestroyOnLoad (gameObject);
 	}
 
 }

@@ -11,12 +11,12 @@ public class musicLevelSelect : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		GameObject gameObject = GameObject.Find("menuMusic");
-		if (!(bool)((UnityEngine.Object)gameObject))
+		GameObject menuMusic = GameObject.Find("menuMusic");
+		if (!menuMusic)
 		{
 			music.Play();
 		}
-		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)((Component)this).gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public virtual void Main()
