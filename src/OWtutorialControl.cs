@@ -23,8 +23,8 @@ public class OWtutorialControl : MonoBehaviour
     {
         yield return new WaitForSeconds(0.1f);
         this.pushSound.Play();
-        GameObject helpPrefab = (GameObject) UnityEngine.Object.Instantiate(this.helperPrefab, this.helperLoc.transform.position, Quaternion.identity);
-        helpPrefab.SetActive(true);
+        GameObject helper = (GameObject) UnityEngine.Object.Instantiate(this.helperPrefab, this.helperLoc.transform.position, Quaternion.identity);
+        helper.SetActive(true);
     }
 
     /// <summary>
@@ -36,10 +36,9 @@ public class OWtutorialControl : MonoBehaviour
         yield return new WaitForSeconds(0.35f);
         GameObject[] helpers = GameObject.FindGameObjectsWithTag("tutorialOW");
         int index = 0;
-        GameObject[] objArray2 = helpers;
-        for (int length = objArray2.Length; index < length; index++)
+        for (int length = helpers.Length; index < length; index++)
         {
-            UnityEngine.Object.Destroy(objArray2[index]);
+            UnityEngine.Object.Destroy(helpers[index]);
         }
     }
 

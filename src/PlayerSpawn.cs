@@ -34,7 +34,7 @@ public class PlayerSpawn : MonoBehaviour
         Debug.Log("Start");
         this.OWposY = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.player), "owPosY"));
         this.OWposZ = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.player), "owPosZ"));
-        this.SpawnPos = new Vector3((float) this.OWposX, (float) this.OWposY, (float) this.OWposZ);
+        this.SpawnPos = new Vector3(this.OWposX, this.OWposY, this.OWposZ);
         // A missing key reads as 0, so x == 0 means no saved position and the scene placement is
         // kept; a real spawn saved at x 0 is ignored as well.
         if (this.OWposX != 0)

@@ -70,8 +70,8 @@ public class doorHeadTrigger : MonoBehaviour {
 		}
 		
 	public void camEffects(){
-		GameObject player = GameObject.Find("dude");
-		PlatformController jumpScript =  (PlatformController) player.GetComponent(typeof(PlatformController));
+		GameObject dude = GameObject.Find("dude");
+		PlatformController jumpScript = dude.GetComponent<PlatformController>();
 		if (level == "105")
 		StartCoroutine(jumpScript.cutscenebeat1());
 		if (level == "205")

@@ -109,7 +109,7 @@ if (totalPaperClips < paperClipsRequired){
 	}
 if (totalPaperClips >= paperClipsRequired){
 	clipsNeededGUI.text ="";
-	foreach (GameObject uh in lockedDisable){uh.SetActive(false);}
+	foreach (GameObject lockedPart in lockedDisable){lockedPart.SetActive(false);}
 	scoreGUI.text = "" + stageHigh;
 	}		
 
@@ -130,7 +130,7 @@ StartCoroutine(beatLevelEffects());
 public void OnTriggerEnter (Collider other) {
    if (other.gameObject.CompareTag("Player")) {
    levelText = GameObject.Find("levelName");
-   foreach (GameObject uh in lights){uh.SetActive(true);}
+   foreach (GameObject lamp in lights){lamp.SetActive(true);}
    iTweenEvent.GetEvent(UiTitleBar, "moveOn").Play();
  
  
@@ -160,7 +160,7 @@ public void OnTriggerEnter (Collider other) {
    
 public void OnTriggerExit (Collider other) {
     if (!other.gameObject.CompareTag("Player")) return;
-    foreach (GameObject uh in lights){uh.SetActive(false);}
+    foreach (GameObject lamp in lights){lamp.SetActive(false);}
     levelText = GameObject.Find("levelName");
     iTweenEvent.GetEvent(UiTitleBar, "moveOff").Play();
 	canLoad = false;

@@ -15,7 +15,7 @@ public class unlockWorld : MonoBehaviour
 	public void Start(){
 		// The key joins the player name, "worldUnlocked" and the world number, e.g. player "Sam"
 		// and world 2 give "SamworldUnlocked2"; it must match the key written in unlock.
-		unlocked = PlayerPrefs.GetInt(((((string.Empty + player) + "worldUnlocked") + world)));
+		unlocked = PlayerPrefs.GetInt(string.Empty + player + "worldUnlocked" + world);
 	}
 	public void OnTriggerEnter(Collider other){
 		if (other.gameObject.CompareTag("Player")){
@@ -23,7 +23,7 @@ public class unlockWorld : MonoBehaviour
 		}
 	}
 	public void unlock(){
-		PlayerPrefs.SetInt(((((string.Empty + player) + "worldUnlocked") + world)), 1);
+		PlayerPrefs.SetInt(string.Empty + player + "worldUnlocked" + world, 1);
 		gamePadScript.unlock();
 	}
 }
