@@ -6,9 +6,9 @@ using UnityEngine;
 public class PlayerSpawn : MonoBehaviour
 {
     public Vector3 SpawnPos = new Vector3();
-    public int OWposX = 0x19;
-    public int OWposY = 0x19;
-    public int OWposZ = 0x19;
+    public int OWposX = 25;
+    public int OWposY = 25;
+    public int OWposZ = 25;
     public int currentWorld = 1;
     public GameObject world1;
     public GameObject world2;
