@@ -1,7 +1,6 @@
 using Boo.Lang.Runtime;
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
