@@ -17,16 +17,15 @@ public class bossTrigger : MonoBehaviour
 	public virtual  void  OnTriggerEnter (Collider other){
 	
 		// Only the first set flag in the order far, near, middle, shoot is acted on.
-		bool flag = true;
 		// Reacts only to objects tagged baddie, not to the player.
 		if(other.gameObject.CompareTag ("baddie")){
 			Debug.Log("hit");
-			if(far==flag) other.gameObject.SendMessage("far",SendMessageOptions.DontRequireReceiver);
-			else if(near==flag)  other.gameObject.SendMessage("reset",SendMessageOptions.DontRequireReceiver);
+			if(far) other.gameObject.SendMessage("far",SendMessageOptions.DontRequireReceiver);
+			else if(near)  other.gameObject.SendMessage("reset",SendMessageOptions.DontRequireReceiver);
 			
-			else if(middle==flag)  other.gameObject.SendMessage("far",SendMessageOptions.DontRequireReceiver);
+			else if(middle)  other.gameObject.SendMessage("far",SendMessageOptions.DontRequireReceiver);
 
-			else if(shoot==flag){
+			else if(shoot){
 
 				// bossShooter must carry a bossCannon or this call throws.
 				bossCannon bossShooterScript = (bossCannon) bossShooter.GetComponent(typeof(bossCannon));
