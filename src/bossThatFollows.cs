@@ -49,7 +49,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         // Unless test is set, the object and its children are deactivated on start and stay idle
         // until something else activates them.
@@ -96,7 +96,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
     /// animationTarget must be assigned on every instance, even with animates off, or this throws
     /// when the object is disabled.
     /// </summary>
-    public new virtual void OnDisable()
+    public virtual void OnDisable()
     {
         animationTarget.Stop();
     }
@@ -110,7 +110,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
     /// <summary>
     /// Once shot is set, all movement stops so the death effects play where the boss fell.
     /// </summary>
-    public new virtual void Update()
+    public virtual void Update()
     {
         if (!shot)
         {
@@ -308,7 +308,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Main()
+    public virtual void Main()
     {
     }
 }

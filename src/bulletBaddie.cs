@@ -19,7 +19,7 @@ public class bulletBaddie : UnityEngine.MonoBehaviour
     /// Runs as a coroutine, so every bullet is destroyed at most 4 seconds after its first trigger
     /// contact, whatever it hits.
     /// </summary>
-    public new virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
+    public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
         // Hitting the player does not destroy the bullet at once; it lives until the 4 second
         // timeout.
@@ -47,7 +47,7 @@ public class bulletBaddie : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Main()
+    public virtual void Main()
     {
     }
 }
