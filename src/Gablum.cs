@@ -58,7 +58,7 @@ public class Gablum : MonoBehaviour
     public virtual void Start()
     {
         if (!test)
-            baddie.gameObject.SetActiveRecursively(false);
+            baddie.SetActiveRecursively(false);
 
     }
 

@@ -15,7 +15,7 @@ public class armedBomb : MonoBehaviour {
 	// object is removed 0.5 s later.
 	yield return new WaitForSeconds(1.3f);
 	GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-	bombHide.gameObject.renderer.enabled = false;
+	bombHide.renderer.enabled = false;
 	yield return new WaitForSeconds(.5f);
 	Destroy (gameObject);
 		

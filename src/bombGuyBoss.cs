@@ -21,7 +21,7 @@ public GameObject bombHide;
 		animation.CrossFade("armed");
 		yield return new WaitForSeconds(1.5f);
 		GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-		bombHide.gameObject.renderer.enabled = false;
+		bombHide.renderer.enabled = false;
 		yield return new WaitForSeconds(0.5f);
 	        Destroy(gameObject);
 		}

@@ -30,10 +30,10 @@ public class bossBoomTrigger : MonoBehaviour
 	public virtual IEnumerator  blast (  )
 	{
 		yield return new WaitForSeconds(timeToBoom);
-		GameObject boom = (GameObject)Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
+		GameObject boom = (GameObject)Instantiate(explosives, exPlacement.transform.position, exPlacement.transform.rotation);
 		Destroy(tntArt);
 		yield return new WaitForSeconds(0.2f);
-		GameObject boom2 = (GameObject)Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
+		GameObject boom2 = (GameObject)Instantiate(explosives, exPlacement.transform.position, exPlacement.transform.rotation);
 		yield return new WaitForSeconds(4.5f);
 		// Runs 7.2 s after blast starts with the default delay (2.5 + 0.2 + 4.5). Destroying this
 		// object also stops the cutscene coroutine, whose 4.5 s of waits finish first.

@@ -11,7 +11,7 @@ public class bossMessage : MonoBehaviour
 		if( other.gameObject.CompareTag ("Player")) {
 						// Shows the message once; disabling this collider stops later entries from
 						// firing again.
-						message.gameObject.SetActiveRecursively(true);
+						message.SetActiveRecursively(true);
 						collider.enabled = false; 			
 
 

@@ -51,10 +51,10 @@ public class bossRockBlock : MonoBehaviour
 		
 		iTweenEvent.GetEvent(cam,"pipeShake").Play();
 		iTweenEvent.GetEvent(pipe,"pipeUp").Play();
-		rockRigid.gameObject.SetActiveRecursively(true);
+		rockRigid.SetActiveRecursively(true);
 
 		yield return new WaitForSeconds(1);
-		BoomPoof.gameObject.SetActiveRecursively(true);
+		BoomPoof.SetActiveRecursively(true);
 
 		yield return new WaitForSeconds(2);
 
@@ -97,7 +97,7 @@ public class bossRockBlock : MonoBehaviour
 		
 
 		yield return new WaitForSeconds(0.5f);
-		fire.gameObject.SetActiveRecursively(true);
+		fire.SetActiveRecursively(true);
 		
 		yield return new WaitForSeconds(2.5f);
 		if(!test)	dudeScript.cutsceneEnd();

@@ -59,7 +59,7 @@ public class dragons : MonoBehaviour {
 	public void Start () {
 	// Outside test mode the enemy starts hidden and is shown later by other code.
 	if (!test)
-	baddie.gameObject.SetActiveRecursively(false);	
+	baddie.SetActiveRecursively(false);	
 	
 	}
 	

@@ -41,12 +41,12 @@ public class explosivesTrigger : MonoBehaviour {
 	    // With the default 2.5 seconds the first blast lands at 2.5s, the second at 2.7s, and the
 	    // trigger is destroyed at 7.2s.
 	    yield return new WaitForSeconds (timeToBoom);
-		GameObject boom = (GameObject) Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
+		GameObject boom = (GameObject) Instantiate(explosives, exPlacement.transform.position, exPlacement.transform.rotation);
 		// tntArt is removed after the first blast only, so the second blast spawns where the art
 		// used to be.
 		Destroy(tntArt);
 		yield return new WaitForSeconds (0.2f);
-		GameObject boom2 = (GameObject) Instantiate(explosives, exPlacement.gameObject.transform.position, exPlacement.gameObject.transform.rotation);
+		GameObject boom2 = (GameObject) Instantiate(explosives, exPlacement.transform.position, exPlacement.transform.rotation);
 		yield return new WaitForSeconds (4.5f);
 		Destroy(gameObject);
 		}

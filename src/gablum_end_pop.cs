@@ -20,9 +20,9 @@ public class gablum_end_pop : MonoBehaviour {
 	// After timeTillPop seconds, 1.1 by default, Gablum is hidden and poof and guy are shown
 	// together.
 	yield return new WaitForSeconds (timeTillPop);
-		Gablum.gameObject.SetActiveRecursively(false);
-		poof.gameObject.SetActiveRecursively(true);
-		guy.gameObject.SetActiveRecursively(true);
+		Gablum.SetActiveRecursively(false);
+		poof.SetActiveRecursively(true);
+		guy.SetActiveRecursively(true);
 	}
 	
 	public virtual void Main() {}

@@ -31,7 +31,7 @@ public class mineExposion : MonoBehaviour
                 print("Distance to other: " + dist);
 
                 if (!(dist > 4))
-                    other.gameObject.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                    other.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 
                 if (!(dist > 12))
                     camScript.shake();
@@ -41,7 +41,7 @@ public class mineExposion : MonoBehaviour
             // The destroy waits one second only when dude exists; otherwise it happens at once.
             if ((bool)other)
             {
-                other.gameObject.BroadcastMessage("breakBlock", SendMessageOptions.DontRequireReceiver);
+                other.BroadcastMessage("breakBlock", SendMessageOptions.DontRequireReceiver);
                 yield return new WaitForSeconds(1);
             }
             Object.Destroy(gameObject);

@@ -40,9 +40,9 @@ public class platBossCrumble : MonoBehaviour
 
             if (canCrumble)
             {
-                crumbleParts.gameObject.SetActiveRecursively(true);
+                crumbleParts.SetActiveRecursively(true);
                 // Unparenting keeps the crumble pieces alive after this object is destroyed below.
-                crumbleParts.gameObject.transform.parent = null;
+                crumbleParts.transform.parent = null;
             }
 
             yield return new WaitForSeconds(seconds);

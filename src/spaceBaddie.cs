@@ -50,7 +50,7 @@ public class spaceBaddie : MonoBehaviour
 		// Unless test is set, the baddie starts hidden, children included, until something
 		// activates it.
 		if (!test)
-			baddie.gameObject.SetActiveRecursively(false);
+			baddie.SetActiveRecursively(false);
 	}
 
 	public virtual void OnEnable()

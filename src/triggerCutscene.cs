@@ -95,7 +95,7 @@ public class triggerCutscene: MonoBehaviour
     public virtual IEnumerator bossMusicStart (){
     boss2 bossScriptCall=(boss2)bossScript.GetComponent(typeof(boss2));
 
-    babySpawner.gameObject.SetActiveRecursively(true);
+    babySpawner.SetActiveRecursively(true);
 
     bossScript.introScene();
 

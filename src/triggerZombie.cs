@@ -23,7 +23,7 @@ public class triggerZombie : MonoBehaviour {
                 float dist = Vector3.Distance(otherObject.transform.position, transform.position);
                 print ("Distance to other: " + dist);
                 if (dist <= 3.4f)
-                otherObject.gameObject.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                otherObject.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
                 if (dist <= 12)
                 cam2Script.shake();
             }	
@@ -64,7 +64,7 @@ public class triggerZombie : MonoBehaviour {
             // The mine cart parent is hit through its "snowball" handler, same as a thrown
             // snowball.
             if (mine)
-            Parent.gameObject.BroadcastMessage("snowball", damage, SendMessageOptions.DontRequireReceiver);	
+            Parent.BroadcastMessage("snowball", damage, SendMessageOptions.DontRequireReceiver);	
             if (snowball) {
                 GameObject poof2 = (GameObject) (Instantiate(poof, transform.position, transform.rotation));
                 Destroy(Parent);
