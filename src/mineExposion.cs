@@ -20,18 +20,18 @@ public class mineExposion : MonoBehaviour
     {
         if (bomb)
         {
-            GameObject other = GameObject.Find("dude");
+            GameObject dude = GameObject.Find("dude");
             cam2 = GameObject.Find("cam2");
             cameraWithYoffset camScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 
-            if ((bool)other)
+            if (dude)
             {
-                float dist = Vector3.Distance(other.transform.position, transform.position);
+                float dist = Vector3.Distance(dude.transform.position, transform.position);
 
                 print("Distance to other: " + dist);
 
                 if (!(dist > 4))
-                    other.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                    dude.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 
                 if (!(dist > 12))
                     camScript.shake();
@@ -39,9 +39,9 @@ public class mineExposion : MonoBehaviour
             }
 
             // The destroy waits one second only when dude exists; otherwise it happens at once.
-            if ((bool)other)
+            if (dude)
             {
-                other.BroadcastMessage("breakBlock", SendMessageOptions.DontRequireReceiver);
+                dude.BroadcastMessage("breakBlock", SendMessageOptions.DontRequireReceiver);
                 yield return new WaitForSeconds(1);
             }
             Object.Destroy(gameObject);

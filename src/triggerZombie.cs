@@ -12,18 +12,18 @@ public class triggerZombie : MonoBehaviour {
     /// </summary>
     public virtual IEnumerator Start (){
         if (bomb) {
-            GameObject otherObject  = GameObject.Find("dude");
+            GameObject dude  = GameObject.Find("dude");
             cam2 = GameObject.Find("cam2");
             // Requires a "cam2" object with cameraWithYoffset in bomb mode, even if the player is
             // absent.
             cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
-            if (otherObject) {
+            if (dude) {
                 // Within 3.4 units the player is damaged; within 12 the camera only shakes, so
                 // close blasts do both.
-                float dist = Vector3.Distance(otherObject.transform.position, transform.position);
+                float dist = Vector3.Distance(dude.transform.position, transform.position);
                 print ("Distance to other: " + dist);
                 if (dist <= 3.4f)
-                otherObject.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                dude.BroadcastMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
                 if (dist <= 12)
                 cam2Script.shake();
             }	
