@@ -53,20 +53,20 @@ public class buzzardRide : MonoBehaviour
 
 	public virtual void shooting()
 	{
-		float distantToDude;
+		float distanceToDude;
 		if (dude != null)
 		{
-			distantToDude = Vector3.Distance(dude.transform.position, transform.position);
-			print("Distance to dude: " + distantToDude);
+			distanceToDude = Vector3.Distance(dude.transform.position, transform.position);
+			print("Distance to dude: " + distanceToDude);
 			// Once the player is 100 units or more away, repeating stops for good, although this
 			// last call still fires.
-			if (!(distantToDude < 100))
+			if (!(distanceToDude < 100))
 			{
 				CancelInvoke("shooting");
 			}
 		}
 		// With no "dude" object found, firing goes on every interval with no distance check.
 		bulletSound.Play();
-		GameObject shot = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+		GameObject bullet = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
 	}
 }

@@ -37,11 +37,11 @@ public class projectileTurret : MonoBehaviour {
 		Debug.Log ("started baby squids");
 		// Setting shot pauses firing without cancelling the schedule.
 		if (shot== false){
-		   Rigidbody shooter = null;
-		   shooter = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
+		   Rigidbody clone = null;
+		   clone = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
 		   // With shootSpeed 0 or less, the projectile keeps whatever velocity it spawned with.
 		   if (shootSpeed > 0)
-				shooter.velocity = transform.TransformDirection(Vector3.right * shootSpeed);
+				clone.velocity = transform.TransformDirection(Vector3.right * shootSpeed);
 			}
 		}
 
@@ -54,10 +54,10 @@ public class projectileTurret : MonoBehaviour {
 		/// Fires once, independent of shot and the repeating schedule.
 		/// </summary>
 		public void Action() {
-			Rigidbody shooter = null;
+			Rigidbody clone = null;
 			iTweenEvent.GetEvent(cannonActive,"fire").Play();
-		   shooter = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
-			shooter.velocity = transform.TransformDirection(Vector3.right * shootSpeed);
+		   clone = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
+			clone.velocity = transform.TransformDirection(Vector3.right * shootSpeed);
 		}
 
 

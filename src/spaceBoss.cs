@@ -66,7 +66,7 @@ public class spaceBoss : MonoBehaviour {
         health -= damage;
         // This local only holds the spawned puff; the boom field keeps the sound object used in
         // dead().
-        GameObject boom = (GameObject)Instantiate(boltPoof, transform.position, Quaternion.identity);
+        GameObject hitPoof = (GameObject)Instantiate(boltPoof, transform.position, Quaternion.identity);
 
         // The bar width grows with the square of health: 50 of 100 gives 50 * 0.5 = 25 and 100
         // gives 100, so the bar shrinks faster than health. maxhealth is a float, so the division

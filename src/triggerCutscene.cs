@@ -70,9 +70,9 @@ public class triggerCutscene: MonoBehaviour
     // RequireReceiver logs an error if "dude" has no isBossFight method.
     target.SendMessage("isBossFight",SendMessageOptions.RequireReceiver);
 
-    PlatformController jumpScript2=(PlatformController)target.GetComponent(typeof(PlatformController));
+    PlatformController jumpScript=(PlatformController)target.GetComponent(typeof(PlatformController));
 
-    jumpScript2.cutsceneRight();
+    jumpScript.cutsceneRight();
 
     if(needsMusic){
 
@@ -84,7 +84,7 @@ public class triggerCutscene: MonoBehaviour
 
     yield return new WaitForSeconds(cutTime);
 
-    jumpScript2.cutsceneEnd();
+    jumpScript.cutsceneEnd();
     
     }
 
