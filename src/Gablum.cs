@@ -189,7 +189,7 @@ public class Gablum : MonoBehaviour
     {
         if (canDie)
         {
-            scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+            scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
             baddieHitSound.Play();
             health -= damage;
             // Health at or below zero counts as dead, so damage larger than the health left still
@@ -219,7 +219,7 @@ public class Gablum : MonoBehaviour
                     var poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
                 }
                 // Points are awarded once, before the baddie object is destroyed.
-                someScript.baddiePointBoss();
+                scoring.baddiePointBoss();
                 Destroy(baddie);
             }
         }
@@ -231,7 +231,7 @@ public class Gablum : MonoBehaviour
     /// </summary>
     public virtual IEnumerator fireBreath(int damage)
     {
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
         if (health < 1)
@@ -241,7 +241,7 @@ public class Gablum : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
             var poof = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
             var poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-            someScript.baddiePointBoss();
+            scoring.baddiePointBoss();
             Destroy(gameObject);
         }
     }

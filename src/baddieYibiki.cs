@@ -193,7 +193,7 @@ public class baddieYibiki : MonoBehaviour
 
 		public IEnumerator snowball (int damage)
 
-			{	scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+			{	scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 				baddieHitSound.Play();
 				health -= damage;
 
@@ -208,7 +208,7 @@ public class baddieYibiki : MonoBehaviour
 					GameObject poof2 = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
 					yield return new WaitForSeconds(0.5f);
 					GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-					someScript.baddiePointBoss();
+					scoring.baddiePointBoss();
 					Destroy (gameObject);}
 			}
 			
@@ -218,7 +218,7 @@ public class baddieYibiki : MonoBehaviour
 				/// </summary>
 				public IEnumerator fireBreath (int damage)
 
-			{	scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+			{	scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 				baddieHitSound.Play();
 				health -= damage;
 
@@ -231,7 +231,7 @@ public class baddieYibiki : MonoBehaviour
 					GameObject poofBurn = (GameObject)Instantiate(PartBurned, transform.position, Quaternion.identity);
 					GameObject poof2 = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
 					GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-					someScript.baddiePointBoss();
+					scoring.baddiePointBoss();
 					Destroy (gameObject);}
 			}
 			

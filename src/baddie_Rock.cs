@@ -67,7 +67,7 @@ public class baddie_Rock : MonoBehaviour
 
 			{	if (canDie == true)
 
-				{	scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+				{	scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 					GameObject crinklesound = GameObject.Find("crinklePop");
 					crinklesound.audio.Play();
 					health -= damage;
@@ -86,7 +86,7 @@ public class baddie_Rock : MonoBehaviour
 						GameObject poof2 = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
 						yield return new WaitForSeconds(0.1f);
 						GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-						someScript.baddiePointBoss();
+						scoring.baddiePointBoss();
 						// Removes the baddie object, which may be a different object from this
 						// one.
 						Destroy (baddie);}

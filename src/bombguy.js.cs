@@ -68,7 +68,7 @@ public class bombguy : MonoBehaviour {
 	//If baddie is shot, play the hit sound and check if it has any remaining life	  
 	public virtual IEnumerator snowball(int damage)
 	{
-		scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+		scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 		baddieHitSound.Play();
 		health -= damage;
 		// With the default health of 1, one bolt of damage 1 is enough.
@@ -82,7 +82,7 @@ public class bombguy : MonoBehaviour {
 				// The shrink tween gets 0.5 s before the second poof and the points.
 				yield return new WaitForSeconds(.5f);
 				GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-				someScript.baddiePointBoss();
+				scoring.baddiePointBoss();
 				Destroy (gameObject);}
 			
 			if(bomb)

@@ -232,7 +232,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
     {
         // GetComponent runs before damage, so target must hold a scoreKeeper or this fails before
         // any effect.
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
         if (health < 1)
@@ -258,7 +258,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
                 UnityEngine.GameObject poofOne;
                 poofOne = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(particlePoof, transform.position, UnityEngine.Quaternion.identity);
             }
-            someScript.baddiePointBoss();
+            scoring.baddiePointBoss();
             UnityEngine.Object.Destroy(gameObject);
         }
     }
@@ -266,7 +266,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator fireBreath(int damage)
     {
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
         if (health < 1)
@@ -278,7 +278,7 @@ public class bossThatFollows : UnityEngine.MonoBehaviour
             poof2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(flatPoof, transform.position, UnityEngine.Quaternion.identity);
             UnityEngine.GameObject poofOne;
             poofOne = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(particlePoof, transform.position, UnityEngine.Quaternion.identity);
-            someScript.baddiePointBoss();
+            scoring.baddiePointBoss();
             UnityEngine.Object.Destroy(gameObject);
         }
     }

@@ -115,7 +115,7 @@ public class dragons : MonoBehaviour {
 	/// kills.
 	/// </summary>
 	public IEnumerator snowball(int damage){
-		scoreKeeper someScript = (scoreKeeper) target.GetComponent(typeof(scoreKeeper));
+		scoreKeeper scoring = (scoreKeeper) target.GetComponent(typeof(scoreKeeper));
 		baddieHitSound.Play();
 		health = health - damage;
 		if (health < 1){
@@ -134,7 +134,7 @@ public class dragons : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
 		}
-		someScript.baddiePointBoss();
+		scoring.baddiePointBoss();
 		Destroy(baddie);
 		}
 		
@@ -147,7 +147,7 @@ public class dragons : MonoBehaviour {
 	/// Like the snowball hit, but the whole object is removed and both poofs spawn together.
 	/// </summary>
 	public IEnumerator fireBreath(int damage){
-		scoreKeeper someScript = (scoreKeeper) target.GetComponent(typeof(scoreKeeper));
+		scoreKeeper scoring = (scoreKeeper) target.GetComponent(typeof(scoreKeeper));
 
 		baddieHitSound.Play();
 		health = health - damage;
@@ -157,7 +157,7 @@ public class dragons : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		GameObject poof = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
 		GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-		someScript.baddiePointBoss();
+		scoring.baddiePointBoss();
 		Destroy(gameObject);
 		}	
 

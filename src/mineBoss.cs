@@ -124,7 +124,7 @@ public class mineBoss : MonoBehaviour {
 		/// </summary>
 		public IEnumerator  snowball (int damage){
 			// Fetched before damage is applied, so a missing target fails even on non-lethal hits.
-			scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+			scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 			baddieHitSound.Play();
 			health -= damage;
 			if(health < 1) {
@@ -147,7 +147,7 @@ public class mineBoss : MonoBehaviour {
 				GameObject poofOne = (GameObject)Instantiate (particlePoof, transform.position, Quaternion.identity);
 			}
 
-			someScript.baddiePointBoss();
+			scoring.baddiePointBoss();
 		  	Destroy(gameObject);	
 			}
 		}
@@ -157,7 +157,7 @@ public class mineBoss : MonoBehaviour {
 		/// Fire kills never drop a bomb, even when bomb is set.
 		/// </summary>
 		public IEnumerator fireBreath (int damage){
-			scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+			scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 			baddieHitSound.Play();
 			health -= damage;
 			if(health < 1) {
@@ -167,7 +167,7 @@ public class mineBoss : MonoBehaviour {
 				yield return new WaitForSeconds (0.1f);
 				GameObject poof2 = (GameObject)Instantiate (flatPoof, transform.position, Quaternion.identity);  
 				GameObject poofOne = (GameObject)Instantiate (particlePoof, transform.position, Quaternion.identity);
-				someScript.baddiePointBoss();
+				scoring.baddiePointBoss();
 		  		Destroy(gameObject);	
 			}
 		}

@@ -116,7 +116,7 @@ public class snowstabber : MonoBehaviour {
     /// scoreKeeper.
     /// </summary>
     public virtual IEnumerator  snowball ( int  damage  ){
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         baddieHitSound.Play();
         health = health - damage;
         // Health 1 with damage 1 dies on the first hit; shot stops Update before the shrink and
@@ -128,7 +128,7 @@ public class snowstabber : MonoBehaviour {
             GameObject poof2 = (GameObject)(Instantiate(flatPoof, transform.position, Quaternion.identity));
             yield return new WaitForSeconds(0.5f);
             GameObject poofOne = (GameObject)(Instantiate(particlePoof, transform.position, Quaternion.identity));
-            someScript.baddiePointBoss();
+            scoring.baddiePointBoss();
             Destroy(gameObject);
         }
         yield break;

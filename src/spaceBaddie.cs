@@ -182,7 +182,7 @@ public class spaceBaddie : MonoBehaviour
 	{
 		if (canDie)
 		{
-			scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+			scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 			baddieHitSound.audio.Play();
 			health = health - damage;
 			// Health 1 hit for 1 leaves 0, so a single hit kills at the default.
@@ -209,7 +209,7 @@ public class spaceBaddie : MonoBehaviour
 				}
 				// Points are awarded once per death, after the effects are spawned, and before the
 				// baddie object is destroyed.
-				someScript.baddiePointBoss();
+				scoring.baddiePointBoss();
 				Destroy(baddie);
 			}
 		}
