@@ -8,14 +8,14 @@ public class baddieSound : MonoBehaviour
 		public AudioSource Sound2;
 		public AudioSource Sound3;
 		public bool plays1 = false;
-		public float start1 = (float)0.1;
-		public float every1 = (float)0.1;
+		public float start1 = 0.1f;
+		public float every1 = 0.1f;
 		public bool plays2 = false;
-		public float start2 = (float)0.1;
-		public float every2 = (float)0.1;
+		public float start2 = 0.1f;
+		public float every2 = 0.1f;
 		public bool plays3 = false;
-		public float start3 = (float)0.1;
-		public float every3 = (float)0.1;
+		public float start3 = 0.1f;
+		public float every3 = 0.1f;
 		
 		/// <summary>
 		/// Only Sound1 repeats; play2 and play3 are never scheduled here, whatever plays2 and
