@@ -10,6 +10,6 @@ public class badGuySpawnAuto : MonoBehaviour
 		public virtual void Start()
 		{
 			// One enemy spawns at this object's pose per Start; the clone is not kept.
-			var clone = ((GameObject)(UnityEngine.Object.Instantiate(enemyToActivate, transform.position, transform.rotation)));
+			var clone = (GameObject)UnityEngine.Object.Instantiate(enemyToActivate, transform.position, transform.rotation);
 		}
 	}

@@ -124,10 +124,10 @@ public class snowstabber : MonoBehaviour {
         if (health < 1 && !shot) {
             shot = true;
             yield return new WaitForSeconds(0.1f);
-            (iTweenEvent.GetEvent(self, "shrink")).Play();
-            GameObject poof2 = (GameObject)(Instantiate(flatPoof, transform.position, Quaternion.identity));
+            iTweenEvent.GetEvent(self, "shrink").Play();
+            GameObject poof2 = (GameObject)Instantiate(flatPoof, transform.position, Quaternion.identity);
             yield return new WaitForSeconds(0.5f);
-            GameObject poofOne = (GameObject)(Instantiate(particlePoof, transform.position, Quaternion.identity));
+            GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
             scoring.baddiePointBoss();
             Destroy(gameObject);
         }
@@ -136,7 +136,7 @@ public class snowstabber : MonoBehaviour {
     
     
     public virtual IEnumerator  OnDeath (){
-        (iTweenEvent.GetEvent(self, "shrink")).Play();
+        iTweenEvent.GetEvent(self, "shrink").Play();
         yield return new WaitForSeconds(1);
         Destroy(gameObject);
         yield break;

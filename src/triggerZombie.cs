@@ -32,7 +32,7 @@ public class triggerZombie : MonoBehaviour {
         }
         if (this.snowball) {
             yield return new WaitForSeconds(5);
-            GameObject poof2 = (GameObject) (Instantiate(poof, transform.position, transform.rotation));
+            GameObject poofClone = (GameObject) Instantiate(poof, transform.position, transform.rotation);
             // Snowball mode removes the whole parent after 5 seconds, leaving a poof.
             Destroy(Parent);
         }
@@ -57,7 +57,7 @@ public class triggerZombie : MonoBehaviour {
             if (killJump)
             other.gameObject.BroadcastMessage("stopJump", SendMessageOptions.DontRequireReceiver);
             if (destroyParent){
-                GameObject poof2 = (GameObject) (Instantiate(poof, transform.position, transform.rotation));
+                GameObject poofClone = (GameObject) Instantiate(poof, transform.position, transform.rotation);
                 Destroy(Parent);
             }
 
@@ -66,7 +66,7 @@ public class triggerZombie : MonoBehaviour {
             if (mine)
             Parent.BroadcastMessage("snowball", damage, SendMessageOptions.DontRequireReceiver);	
             if (snowball) {
-                GameObject poof2 = (GameObject) (Instantiate(poof, transform.position, transform.rotation));
+                GameObject poofClone = (GameObject) Instantiate(poof, transform.position, transform.rotation);
                 Destroy(Parent);
             }
         }
