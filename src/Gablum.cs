@@ -76,7 +76,7 @@ public class Gablum : MonoBehaviour
         if (flightPath || draccordion)
         {
             if (animates)
-                if (flightPath == true)
+                if (flightPath)
                 {
                     animationTarget.animation["Take 001"].wrapMode = WrapMode.Loop;
                     transform.eulerAngles = new Vector3(0, 270, 0);
@@ -84,7 +84,7 @@ public class Gablum : MonoBehaviour
 
             if (animates)
             {
-                if (draccordion == true)
+                if (draccordion)
                 {
                     animationTarget.animation["flyright"].wrapMode = WrapMode.Loop;
                     animationTarget.animation["flyleft"].wrapMode = WrapMode.Loop;

@@ -87,7 +87,7 @@ public class baddieYibiki : MonoBehaviour
 	}
 
 	public void Update()
-		{if (shot != true)
+		{if (!shot)
 
 			{	if (follows)
 				{

@@ -65,7 +65,7 @@ public class baddie_Rock : MonoBehaviour
 		
 	public IEnumerator snowball (int damage)
 
-			{	if (canDie == true)
+			{	if (canDie)
 
 				{	scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 					GameObject crinklesound = GameObject.Find("crinklePop");
@@ -77,7 +77,7 @@ public class baddie_Rock : MonoBehaviour
 						{shot = true;
 
 						// Stops the animation so it does not fight the shrink tween.
-						if (stopAnim == true)
+						if (stopAnim)
 
 							{animationTarget.animation.Stop();}
 						Destroy (baddieTrigger);

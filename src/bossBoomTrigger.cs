@@ -17,11 +17,11 @@ public class bossBoomTrigger : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider other  )
 	{
 		if(other.gameObject.CompareTag("Player")){
-			if(cinematic==false){
+			if(!cinematic){
 				iTweenEvent.GetEvent( switchArt, "pop" ).Play ();
 				StartCoroutine ( blast () );
 			}
-			if(cinematic==true)
+			if(cinematic)
 				StartCoroutine ( cutscene () );
 		}
 		

@@ -35,7 +35,7 @@ public class bossFireSwitch : MonoBehaviour
 			iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
 			// pushed latches after the first player entry, so the fire cutscene runs once even
 			// though the wiggle replays on every entry.
-			if (pushed == false) {
+			if (!pushed) {
 
 				
 				// Looked up by name each time, so the scene needs an object named dude.

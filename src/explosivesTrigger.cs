@@ -24,11 +24,11 @@ public class explosivesTrigger : MonoBehaviour {
         if (other.gameObject.CompareTag("Player")){
 			// Both checks run in order, and cutscene sets cinematic to false itself, so a single
 			// entry never takes both paths.
-			if (cinematic==false){
+			if (!cinematic){
 			iTweenEvent.GetEvent(switchArt, "pop").Play();
          StartCoroutine(blast());
 			}
-		if (cinematic==true){
+		if (cinematic){
 		StartCoroutine(cutscene());
 		}
 		

@@ -36,7 +36,7 @@ public class projectileTurret : MonoBehaviour {
 		public void shooting() {
 		Debug.Log ("started baby squids");
 		// Setting shot pauses firing without cancelling the schedule.
-		if (shot== false){
+		if (!shot){
 		   Rigidbody clone = null;
 		   clone = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
 		   // With shootSpeed 0 or less, the projectile keeps whatever velocity it spawned with.
