@@ -71,9 +71,9 @@ public class spaceBoss : MonoBehaviour {
         // The bar width grows with the square of health: 50 of 100 gives 50 * 0.5 = 25 and 100
         // gives 100, so the bar shrinks faster than health. maxhealth is a float, so the division
         // is not truncated.
-        float percent = health * (health/maxhealth);
+        float barWidth = health * (health/maxhealth);
         Vector3 scale = healthBar.transform.localScale;
-        scale.x = percent;
+        scale.x = barWidth;
         healthBar.transform.localScale = scale;
 
         // The boundaries overlap, and the first match wins: exactly 60 is green and exactly 30 is
@@ -199,9 +199,9 @@ public class spaceBoss : MonoBehaviour {
         // Uses the same squared bar scale as snowball; at 99 health the width is 99 * 0.99 =
         // 98.01.
         health += 1;
-        float percent = health * (health / maxhealth);
+        float barWidth = health * (health / maxhealth);
         Vector3 scale = healthBar.transform.localScale;
-        scale.x = percent;
+        scale.x = barWidth;
         healthBar.transform.localScale = scale;
 
         // CancelInvoke stops every Invoke on this component, not just healthUp.
@@ -237,9 +237,9 @@ public class spaceBoss : MonoBehaviour {
         // Health drops to 1 and then refills from there, so the bar visibly fills up as the fight
         // begins.
         health = 1;
-        float percent = health * (health / maxhealth);
+        float barWidth = health * (health / maxhealth);
         Vector3 scale = healthBar.transform.localScale;
-        scale.x = percent;
+        scale.x = barWidth;
         healthBar.transform.localScale = scale;
         healthSetUp.SetActive(true);
         refillHealth();
