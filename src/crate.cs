@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 public class crate : MonoBehaviour
@@ -29,16 +28,16 @@ public class crate : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator fireBreath ()
 	{
-		scoreKeeper score = ((scoreKeeper)(this.target.GetComponent (typeof(scoreKeeper))));
+		scoreKeeper score = (scoreKeeper)this.target.GetComponent (typeof(scoreKeeper));
 		this.shot = true;
-		GameObject boom = ((GameObject)(UnityEngine.Object.Instantiate (((UnityEngine.Object)(this.explosion)), ((Component)(this)).transform.position, ((Component)(this)).transform.rotation)));
-		iTweenEvent.GetEvent (((Component)(this)).gameObject, "pop").Play ();
+		GameObject boom = (GameObject)UnityEngine.Object.Instantiate (this.explosion, this.transform.position, this.transform.rotation);
+		iTweenEvent.GetEvent (this.gameObject, "pop").Play ();
 		// This delay lets the pop tween run before the crate is destroyed.
 		yield return new WaitForSeconds (0.15f);
 
 		// The int Random.Range excludes its maximum, so any orb index can be picked. An empty orb
 		// array throws here.
-		GameObject dropped = ((GameObject)(UnityEngine.Object.Instantiate (((UnityEngine.Object)(this.orb [UnityEngine.Random.Range (0, this.orb.Length)])), ((Component)(this)).transform.position, ((Component)(this)).transform.rotation)));
-		UnityEngine.Object.Destroy (((UnityEngine.Object)(((Component)(this)).gameObject)));
+		GameObject dropped = (GameObject)UnityEngine.Object.Instantiate (this.orb [UnityEngine.Random.Range (0, this.orb.Length)], this.transform.position, this.transform.rotation);
+		UnityEngine.Object.Destroy (this.gameObject);
 	}
 }

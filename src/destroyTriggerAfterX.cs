@@ -35,7 +35,7 @@ public class destroyTriggerAfterX : MonoBehaviour {
 			if (canCrumble){
 			GameObject crumbs = (GameObject)Instantiate(crumbleParts,transform.position,transform.rotation);
 			// Unparenting keeps the crumble pieces alive after this object is destroyed.
-			crumbs.gameObject.transform.parent = null;
+			crumbs.transform.parent = null;
 				}
 			yield return new WaitForSeconds(seconds);
 			if (canpoof){

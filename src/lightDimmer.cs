@@ -22,11 +22,11 @@ public class lightDimmer : MonoBehaviour
 	public virtual void Update ()
 	{
 		if (this.on) {
-			((Component)(this)).light.intensity = Mathf.MoveTowards (((Component)(this)).light.intensity, this.maxLight, Time.deltaTime * this.dimSpeed);
+			this.light.intensity = Mathf.MoveTowards (this.light.intensity, this.maxLight, Time.deltaTime * this.dimSpeed);
 		}
 
 		if (this.off) {
-			((Component)(this)).light.intensity = Mathf.MoveTowards (((Component)(this)).light.intensity, 0.2f, Time.deltaTime * this.dimSpeed);
+			this.light.intensity = Mathf.MoveTowards (this.light.intensity, 0.2f, Time.deltaTime * this.dimSpeed);
 		}
 	}
 

@@ -40,7 +40,7 @@ public class movingPlatformAB : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.CompareTag("Player"))
+		if (other.gameObject.CompareTag("Player"))
 		{
 			elevator.SetActiveRecursively(true);
 		}
@@ -48,7 +48,7 @@ public class movingPlatformAB : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if (((Component)other).gameObject.CompareTag("Player"))
+		if (other.gameObject.CompareTag("Player"))
 		{
 			elevator.SetActiveRecursively(false);
 		}

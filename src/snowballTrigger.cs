@@ -17,7 +17,7 @@ public class snowballTrigger : MonoBehaviour
         {
             Debug.Log("Debug - snowball time :)");
             GameObject Effect;
-            Effect = (GameObject)Instantiate(snowBall, spawnLocation.gameObject.transform.position, spawnLocation.gameObject.transform.rotation);
+            Effect = (GameObject)Instantiate(snowBall, spawnLocation.transform.position, spawnLocation.transform.rotation);
             // Destroying the trigger itself makes the trap fire only once.
             Destroy(gameObject);
         }
