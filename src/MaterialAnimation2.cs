@@ -11,21 +11,20 @@ public class MaterialAnimation2 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // The offset wraps into 0 to 1, so with speed 0.5 it covers one full texture every 2
         // seconds.
         float num = (Time.time * this.scrollSpeed) % 1.0f;
         // With both axes set the texture scrolls diagonally; with neither set the offset is never
         // written.
-        if ((this.u == flag) && (this.v == flag))
+        if (this.u && this.v)
         {
             this.renderer.material.SetTextureOffset(this.tex, new Vector2(num, num));
         }
-        else if (this.u == flag)
+        else if (this.u)
         {
             this.renderer.material.SetTextureOffset(this.tex, new Vector2(num, 0.0f));
         }
-        else if (this.v == flag)
+        else if (this.v)
         {
             this.renderer.material.SetTextureOffset(this.tex, new Vector2(0.0f, num));
         }

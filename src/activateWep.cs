@@ -21,11 +21,10 @@ public class activateWep : MonoBehaviour
 		/// </summary>
 		public virtual void OnTriggerEnter( Collider other)
 		{
-			bool b = true;
 			if(other.gameObject.CompareTag("Player") || other.gameObject.CompareTag("torpedo"))
 			{
 				iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
-				if(bouncer == b)
+				if(bouncer)
 				{
 					target = GameObject.Find("dude");
 					((projectileTurret)(shooter.GetComponent(typeof(projectileTurret)))).Action();

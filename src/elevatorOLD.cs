@@ -11,9 +11,8 @@ public class elevatorOLD : MonoBehaviour {
 
 	// Use this for initialization
 	public void Start () {
-	bool con = true;
 	// Setting disable hides the elevator when the scene starts, until an on trigger shows it.
-	if (disable == con)
+	if (disable)
 	elevator.SetActiveRecursively(false);
 	}
 	public void posA () {
@@ -30,12 +29,11 @@ public class elevatorOLD : MonoBehaviour {
 	
 	
 	public void OnTriggerEnter(Collider other) {
-	bool con = true;
 	if (other.gameObject.CompareTag("Player")) {
 	  // With both flags set, the elevator ends up hidden, since the off check runs last.
-	  if (elevOn == con)
+	  if (elevOn)
 			elevator.SetActiveRecursively(true);
-	  if (elevOff == con)
+	  if (elevOff)
 			elevator.SetActiveRecursively(false);
 			
 		}

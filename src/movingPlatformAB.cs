@@ -15,8 +15,7 @@ public class movingPlatformAB : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		bool isOn = true;
-		if (disable == isOn)
+		if (disable)
 		{
 			elevator.SetActiveRecursively(false);
 		}

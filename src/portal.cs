@@ -28,9 +28,6 @@ public class portal : MonoBehaviour
 
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
     {
-        bool boo;
-        boo = true;
-
         if (other.gameObject.CompareTag("Player"))
         {
             PlatformController someScript = ((PlatformController)target.GetComponent(typeof(PlatformController)));
@@ -48,22 +45,22 @@ public class portal : MonoBehaviour
 
             // Each true flag calls its transport method in order, so with more than one set, the
             // last one called decides where the player ends up.
-            if (port1 == boo)
+            if (port1)
                 someScript.transport1();
 
-            if (port2 == boo)
+            if (port2)
                 someScript.transport2();
 
-            if (port3 == boo)
+            if (port3)
                 someScript.transport3();
 
-            if (port4 == boo)
+            if (port4)
                 someScript.transport4();
 
-            if (port5 == boo)
+            if (port5)
                 someScript.transport5();
 
-            if (port6 == boo)
+            if (port6)
                 someScript.transport6();
         }
     }

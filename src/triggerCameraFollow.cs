@@ -22,8 +22,6 @@ public class triggerCameraFollow: MonoBehaviour
 
         // Each flag set to true calls its follow mode in order 1, 2, 3, so if several are set the
         // last one wins. Only cameraFollow1 is on by default.
-        bool  isTrue  =  true;
-
         if(other.gameObject.CompareTag ("Player")){
         
         // Needs an object named "cam2" with a cameraWithYoffset component; otherwise this throws.
@@ -31,15 +29,15 @@ public class triggerCameraFollow: MonoBehaviour
 
         cameraWithYoffset camScript=(cameraWithYoffset)target.GetComponent(typeof(cameraWithYoffset));
 
-        if(cameraFollow1==isTrue){
+        if(cameraFollow1){
         camScript.followPlatform1();            
         }
 
-        if(cameraFollow2==isTrue){
+        if(cameraFollow2){
         camScript.followPlatform2();            
         }
 
-        if(cameraFollow3==isTrue){
+        if(cameraFollow3){
         camScript.followPlatform3();            
         }
             
