@@ -13,20 +13,20 @@ public class MaterialAnimation2 : MonoBehaviour
     {
         // The offset wraps into 0 to 1, so with speed 0.5 it covers one full texture every 2
         // seconds.
-        float num = (Time.time * this.scrollSpeed) % 1.0f;
+        float offset = (Time.time * this.scrollSpeed) % 1.0f;
         // With both axes set the texture scrolls diagonally; with neither set the offset is never
         // written.
         if (this.u && this.v)
         {
-            this.renderer.material.SetTextureOffset(this.tex, new Vector2(num, num));
+            this.renderer.material.SetTextureOffset(this.tex, new Vector2(offset, offset));
         }
         else if (this.u)
         {
-            this.renderer.material.SetTextureOffset(this.tex, new Vector2(num, 0.0f));
+            this.renderer.material.SetTextureOffset(this.tex, new Vector2(offset, 0.0f));
         }
         else if (this.v)
         {
-            this.renderer.material.SetTextureOffset(this.tex, new Vector2(0.0f, num));
+            this.renderer.material.SetTextureOffset(this.tex, new Vector2(0.0f, offset));
         }
     }
 }

@@ -29,7 +29,7 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator fireBreath()
     {
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper score = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         UnityEngine.GameObject boomSound;
         boomSound = UnityEngine.GameObject.Find("boomSound");
         boomSound.audio.Play();
@@ -41,10 +41,10 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
         iTweenEvent.GetEvent(gameObject, "pop").Play();
         // The short delay lets the pop tween show before the pickup replaces the crate.
         yield return new UnityEngine.WaitForSeconds(.15f);
-        UnityEngine.GameObject gump;
+        UnityEngine.GameObject pickup;
         // Range with ints excludes the max, so any orb entry can be picked; an empty orb array
         // fails here.
-        gump = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(orb[UnityEngine.Random.Range(0, orb.Length)], transform.position, transform.rotation);
+        pickup = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(orb[UnityEngine.Random.Range(0, orb.Length)], transform.position, transform.rotation);
         UnityEngine.Object.Destroy(gameObject);
     }
 

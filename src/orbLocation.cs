@@ -6,7 +6,7 @@ public class orbLocation : MonoBehaviour {
 
 	public void Start () {
 		// Spawns one Orb at this marker's position and rotation when the scene starts.
-		GameObject Orbs = (GameObject)Instantiate(Orb,transform.position, transform.rotation);
+		GameObject spawnedOrb = (GameObject)Instantiate(Orb,transform.position, transform.rotation);
 
 	}
 	

@@ -31,8 +31,8 @@ public class platformSpawner : MonoBehaviour
             canSpawn = false;
             // The delay is whole seconds, 4 by default.
             yield return new WaitForSeconds(timeToSpawn);
-            GameObject platformRESpawned;
-            platformRESpawned = (GameObject)UnityEngine.Object.Instantiate(platform, this.transform.position, this.transform.rotation);
+            GameObject platformRespawned;
+            platformRespawned = (GameObject)UnityEngine.Object.Instantiate(platform, this.transform.position, this.transform.rotation);
             canSpawn = true;
 
         }

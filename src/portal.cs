@@ -30,7 +30,7 @@ public class portal : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            PlatformController someScript = ((PlatformController)target.GetComponent(typeof(PlatformController)));
+            PlatformController controller = ((PlatformController)target.GetComponent(typeof(PlatformController)));
 
             if (needsFade)
             {
@@ -46,22 +46,22 @@ public class portal : MonoBehaviour
             // Each true flag calls its transport method in order, so with more than one set, the
             // last one called decides where the player ends up.
             if (port1)
-                someScript.transport1();
+                controller.transport1();
 
             if (port2)
-                someScript.transport2();
+                controller.transport2();
 
             if (port3)
-                someScript.transport3();
+                controller.transport3();
 
             if (port4)
-                someScript.transport4();
+                controller.transport4();
 
             if (port5)
-                someScript.transport5();
+                controller.transport5();
 
             if (port6)
-                someScript.transport6();
+                controller.transport6();
         }
     }
 }

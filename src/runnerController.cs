@@ -47,10 +47,10 @@ public class runnerController : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Random.Range with int bounds excludes the maximum, so any element of the array can be
         // picked; an empty array throws here.
-        Transform obj1 = (Transform)Instantiate(entrance1[UnityEngine.Random.Range(0, entrance1.Length)], transform.position, transform.rotation);
+        Transform segment = (Transform)Instantiate(entrance1[UnityEngine.Random.Range(0, entrance1.Length)], transform.position, transform.rotation);
         // The prefab's X and Y are replaced by the running X and a fixed height of 57, and only
         // its Z is kept.
-        obj1.transform.position = new Vector3(positionOfX, 57, obj1.transform.position.z);
+        segment.position = new Vector3(positionOfX, 57, segment.position.z);
         // The next state is set only after the one-second wait, so a spawn call arriving in that
         // second still sees the old state.
         state = 2;
@@ -59,53 +59,53 @@ public class runnerController : MonoBehaviour
         yield return new WaitForSeconds(20);
         // Each segment is destroyed 22 seconds after the spawn call, so at most about eleven
         // segments can exist at once.
-        Destroy(obj1.gameObject);
+        Destroy(segment.gameObject);
     }
 
     public virtual IEnumerator cave()
     {
         canSpawn = false;
         yield return new WaitForSeconds(1);
-        Transform obj1 = (Transform)Instantiate(cave2[UnityEngine.Random.Range(0, cave2.Length)], transform.position, transform.rotation);
-        obj1.transform.position = new Vector3(positionOfX, 57, obj1.transform.position.z);
+        Transform segment = (Transform)Instantiate(cave2[UnityEngine.Random.Range(0, cave2.Length)], transform.position, transform.rotation);
+        segment.position = new Vector3(positionOfX, 57, segment.position.z);
         state = 3;
         yield return new WaitForSeconds(1);
         canSpawn = true;
         yield return new WaitForSeconds(20);
-        Destroy(obj1.gameObject);
+        Destroy(segment.gameObject);
     }
 
     public virtual IEnumerator exit()
     {
         canSpawn = false;
         yield return new WaitForSeconds(1);
-        Transform obj1 = (Transform)Instantiate(exit3[UnityEngine.Random.Range(0, exit3.Length)], transform.position, transform.rotation);
-        obj1.transform.position = new Vector3(positionOfX, 57, obj1.transform.position.z);
+        Transform segment = (Transform)Instantiate(exit3[UnityEngine.Random.Range(0, exit3.Length)], transform.position, transform.rotation);
+        segment.position = new Vector3(positionOfX, 57, segment.position.z);
         state = 4;
         yield return new WaitForSeconds(1);
         canSpawn = true;
         yield return new WaitForSeconds(20);
-        Destroy(obj1.gameObject);
+        Destroy(segment.gameObject);
     }
 
     public virtual IEnumerator sun()
     {
         canSpawn = false;
         yield return new WaitForSeconds(1);
-        Transform obj1 = (Transform)Instantiate(sun4[UnityEngine.Random.Range(0, sun4.Length)], transform.position, transform.rotation);
-        obj1.transform.position = new Vector3(positionOfX, 57, obj1.transform.position.z);
+        Transform segment = (Transform)Instantiate(sun4[UnityEngine.Random.Range(0, sun4.Length)], transform.position, transform.rotation);
+        segment.position = new Vector3(positionOfX, 57, segment.position.z);
         state = 1;
         yield return new WaitForSeconds(1);
         canSpawn = true;
         yield return new WaitForSeconds(20);
-        Destroy(obj1.gameObject);
+        Destroy(segment.gameObject);
     }
 
     public virtual void RandomThing()
     {
-        int a = UnityEngine.Random.Range(0, 2);
-        if (a == 0) state = 2;
-        if (a >= 1) state = 3;
+        int pick = UnityEngine.Random.Range(0, 2);
+        if (pick == 0) state = 2;
+        if (pick >= 1) state = 3;
     }
 
     public virtual void Main()

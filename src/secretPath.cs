@@ -20,14 +20,14 @@ public class secretPath : MonoBehaviour
         if (other.gameObject.CompareTag("Player"))
         {
             // A scene object named "doorsound" with an AudioSource must exist, or this throws.
-            GameObject s = GameObject.Find("doorsound");
-            s.audio.Play();
+            GameObject doorSound = GameObject.Find("doorsound");
+            doorSound.audio.Play();
             foreach (GameObject secret in secretBlock)
             {
                 secret.SetActive(false);
-                GameObject Effect;
+                GameObject spawnedTwinkle;
                 // One twinkle effect is spawned per block, and nothing here ever destroys it.
-                Effect = (GameObject)Instantiate(twinkle, secret.transform.position, secret.transform.rotation);
+                spawnedTwinkle = (GameObject)Instantiate(twinkle, secret.transform.position, secret.transform.rotation);
             }
         }
     }
@@ -36,8 +36,8 @@ public class secretPath : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            GameObject s = GameObject.Find("uiPop");
-            s.audio.Play();
+            GameObject popSound = GameObject.Find("uiPop");
+            popSound.audio.Play();
             // Blocks come back on every exit, so the path stays open only while the player is
             // inside.
             foreach (GameObject secret in secretBlock)

@@ -16,8 +16,8 @@ public class snowballTrigger : MonoBehaviour
         if (other.gameObject.CompareTag("Player"))
         {
             Debug.Log("Debug - snowball time :)");
-            GameObject Effect;
-            Effect = (GameObject)Instantiate(snowBall, spawnLocation.transform.position, spawnLocation.transform.rotation);
+            GameObject ball;
+            ball = (GameObject)Instantiate(snowBall, spawnLocation.transform.position, spawnLocation.transform.rotation);
             // Destroying the trigger itself makes the trap fire only once.
             Destroy(gameObject);
         }

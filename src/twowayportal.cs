@@ -46,11 +46,11 @@ public class Twowayportal : MonoBehaviour
 		/// Port 1 sends the player to pointB, port 2 to pointA; any other value still blocks
 		/// movement and clears canPort without moving.
 		/// </summary>
-		public virtual IEnumerator portDude(int port)
+		public virtual IEnumerator portDude(int enteredPort)
 		{
 			if(canPort)
 			{
-				localPort = port;
+				localPort = enteredPort;
 				// The four branches cover every needsFade and space pair, so exactly one runs per
 				// call.
 				if(!needsFade && !space)
