@@ -21,7 +21,7 @@ public class eleTrigger : MonoBehaviour {
 		if (upTrigger){
 		iTweenEvent.GetEvent(switchArt, "pop").Play();
 		elControl.elevatorUp();
-		if (cinematic == true){
+		if (cinematic){
 					target = GameObject.Find("dude");
 			    PlatformController jumpScript =  (PlatformController) target.GetComponent(typeof(PlatformController));
 				jumpScript.cutsceneLeft();
@@ -36,7 +36,7 @@ public class eleTrigger : MonoBehaviour {
 		if (downTrigger){
 			iTweenEvent.GetEvent(switchArt, "pop").Play();
 			elControl.elevatorDown();	
-			if (cinematic == true){
+			if (cinematic){
 					target = GameObject.Find("dude");
 			    PlatformController jumpScript =  (PlatformController) target.GetComponent(typeof(PlatformController));
 				jumpScript.cutsceneLeft();

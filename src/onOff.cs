@@ -30,12 +30,12 @@ public class onOff : MonoBehaviour {
 	
 	
 	public void headBreak(){
-	if (on.gameObject.active == true){
+	if (on.active){
 	on.SetActiveRecursively(false);
 	off.SetActiveRecursively(true);
 	SwitchTarget.rotateSpeed = offSpeed;
 	}
-	else if (off.gameObject.active == true){
+	else if (off.active){
 	on.SetActiveRecursively(true);
 	off.SetActiveRecursively(false);
 	SwitchTarget.rotateSpeed = onSpeed;

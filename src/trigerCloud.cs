@@ -9,13 +9,13 @@ public class trigerCloud : MonoBehaviour {
     /// </summary>
     public virtual void  OnTriggerEnter ( Collider  other  ){
         if (other.gameObject.CompareTag("Player")){
-            standOn.gameObject.active = false;				
+            standOn.active = false;				
         }
     }
     
     public virtual void  OnTriggerExit ( Collider  other  ){
         if (other.gameObject.CompareTag("Player")){
-            standOn.gameObject.active = true;				
+            standOn.active = true;				
         }
     }
     public virtual void Main (){

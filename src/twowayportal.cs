@@ -30,9 +30,9 @@ public class Twowayportal : MonoBehaviour
 		public virtual IEnumerator Start()
 		{
 			hudParent = GameObject.Find("hudPARENT");
-			if(twoWay == false)
+			if(!twoWay)
 			{
-				pointB.gameObject.SetActive(false);
+				pointB.SetActive(false);
 			}
 			// Player and fader are looked up only after this delay, presumably so they exist in
 			// the scene first.
