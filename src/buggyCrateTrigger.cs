@@ -21,7 +21,7 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Start()
+    public virtual void Start()
     {
         target = UnityEngine.GameObject.Find("dude");
     }
@@ -49,7 +49,7 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void OnTriggerEnter(UnityEngine.Collider other)
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // Once shot, a second player entry during the delay starts no other explosion or pickup.
         if (other.gameObject.CompareTag("Player") && !shot)
@@ -61,7 +61,7 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Main()
+    public virtual void Main()
     {
     }
 }
