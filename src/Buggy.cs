@@ -26,7 +26,7 @@ public class Buggy : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		thisTransform = ((Component)this).transform;
+		thisTransform = transform;
 		animationTarget.wrapMode = WrapMode.Loop;
 		animationTarget["jumpland"].wrapMode = WrapMode.Once;
 		animationTarget["run"].wrapMode = WrapMode.Loop;
@@ -56,7 +56,6 @@ public class Buggy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isOn = true;
 		Vector3 velocity = character.velocity;
 		Vector3 flatVelocity = velocity;
 		flatVelocity.y = 0f;
@@ -78,7 +77,7 @@ public class Buggy : MonoBehaviour
 				jumping = false;
 			}
 		}
-		else if (!(magnitude <= 0f))
+		else if (magnitude > 0f)
 		{
 			animationTarget.CrossFade("run");
 			dust.Play();
@@ -95,7 +94,7 @@ public class Buggy : MonoBehaviour
 		}
 		// This check comes after the state chain, so attack wins the frame while attackanim is
 		// true.
-		if (attackanim == isOn)
+		if (attackanim)
 		{
 			animationTarget.CrossFade("attack");
 		}
@@ -109,15 +108,15 @@ public class Buggy : MonoBehaviour
 	{
 		if (takeDamage)
 		{
-			Color fadedColor = ((Component)charMesh.transform).renderer.material.color;
+			Color fadedColor = charMesh.renderer.material.color;
 			fadedColor.a = 0.3f;
-			((Component)charMesh.transform).renderer.material.color = fadedColor;
+			charMesh.renderer.material.color = fadedColor;
 			takeDamage = false;
 			yield return new WaitForSeconds(1f);
 			takeDamage = true;
-			Color restoredColor = ((Component)charMesh.transform).renderer.material.color;
+			Color restoredColor = charMesh.renderer.material.color;
 			restoredColor.a = 1f;
-			((Component)charMesh.transform).renderer.material.color = restoredColor;
+			charMesh.renderer.material.color = restoredColor;
 		}
 	}
 

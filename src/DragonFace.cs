@@ -26,7 +26,7 @@ public class DragonFace : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		thisTransform = ((Component)this).transform;
+		thisTransform = transform;
 		animationTarget.wrapMode = WrapMode.Loop;
 		animationTarget["land"].wrapMode = WrapMode.Once;
 		animationTarget["attack"].wrapMode = WrapMode.Once;
@@ -58,10 +58,9 @@ public class DragonFace : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isOn = true;
 		// hor is 35 only while the character is in water and airborne; in every other case it is
 		// 0.
-		if (inwater == isOn)
+		if (inwater)
 		{
 			if (!character.isGrounded)
 			{
@@ -78,16 +77,16 @@ public class DragonFace : MonoBehaviour
 		}
 		// A 0.2 dead zone on x velocity keeps the facing unchanged at low speed. Both branches
 		// cannot fire in the same frame.
-		if (!(character.velocity.x <= 0.2f))
+		if (character.velocity.x > 0.2f)
 		{
-			iTweenEvent.GetEvent(((Component)this).gameObject, "turnRight").Play();
+			iTweenEvent.GetEvent(gameObject, "turnRight").Play();
 			// The shooter is turned to yaw 0 for facing 0 (right) and to 180 for facing 1 (left).
 			shooter.gameObject.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 			facing = 0;
 		}
-		if (!(character.velocity.x >= -0.2f))
+		if (character.velocity.x < -0.2f)
 		{
-			iTweenEvent.GetEvent(((Component)this).gameObject, "turnLeft").Play();
+			iTweenEvent.GetEvent(gameObject, "turnLeft").Play();
 			shooter.gameObject.transform.eulerAngles = new Vector3(0f, 180f, 0f);
 			facing = 1;
 		}
@@ -110,7 +109,7 @@ public class DragonFace : MonoBehaviour
 				jumping = false;
 			}
 		}
-		else if (!(magnitude <= 0f))
+		else if (magnitude > 0f)
 		{
 			animationTarget.CrossFade("run");
 		}
@@ -123,7 +122,7 @@ public class DragonFace : MonoBehaviour
 			// Facing left uses its own idle clip, idleleft.
 			animationTarget.CrossFade("idleleft");
 		}
-		if (attackanim == isOn)
+		if (attackanim)
 		{
 			animationTarget.CrossFade("attack");
 		}
@@ -137,15 +136,15 @@ public class DragonFace : MonoBehaviour
 	{
 		if (takeDamage)
 		{
-			Color fadedColor = ((Component)charMesh.transform).renderer.material.color;
+			Color fadedColor = charMesh.renderer.material.color;
 			fadedColor.a = 0.3f;
-			((Component)charMesh.transform).renderer.material.color = fadedColor;
+			charMesh.renderer.material.color = fadedColor;
 			takeDamage = false;
 			yield return new WaitForSeconds(1f);
 			takeDamage = true;
-			Color restoredColor = ((Component)charMesh.transform).renderer.material.color;
+			Color restoredColor = charMesh.renderer.material.color;
 			restoredColor.a = 1f;
-			((Component)charMesh.transform).renderer.material.color = restoredColor;
+			charMesh.renderer.material.color = restoredColor;
 		}
 	}
 

@@ -27,7 +27,7 @@ public class MonsterFace : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		thisTransform = ((Component)this).transform;
+		thisTransform = transform;
 		animationTarget.wrapMode = WrapMode.Loop;
 		animationTarget["jump"].wrapMode = WrapMode.Once;
 		animationTarget["jumpLand"].wrapMode = WrapMode.Once;
@@ -66,16 +66,15 @@ public class MonsterFace : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isOn = true;
 		// A 0.2 dead zone on x velocity keeps the facing unchanged at low speed.
-		if (!(character.velocity.x <= 0.2f))
+		if (character.velocity.x > 0.2f)
 		{
-			iTweenEvent.GetEvent(((Component)this).gameObject, "turnRight").Play();
+			iTweenEvent.GetEvent(gameObject, "turnRight").Play();
 			facing = 0;
 		}
-		if (!(character.velocity.x >= -0.2f))
+		if (character.velocity.x < -0.2f)
 		{
-			iTweenEvent.GetEvent(((Component)this).gameObject, "turnLeft").Play();
+			iTweenEvent.GetEvent(gameObject, "turnLeft").Play();
 			facing = 1;
 		}
 		Vector3 velocity = character.velocity;
@@ -102,7 +101,7 @@ public class MonsterFace : MonoBehaviour
 				jumpParts.Play();
 			}
 		}
-		else if (!(magnitude <= 0.3f))
+		else if (magnitude > 0.3f)
 		{
 			animationTarget.CrossFade("run");
 		}
@@ -114,7 +113,7 @@ public class MonsterFace : MonoBehaviour
 		{
 			animationTarget.CrossFade("idleLeft");
 		}
-		if (attackanim == isOn)
+		if (attackanim)
 		{
 			animationTarget.CrossFade("attack");
 		}
@@ -138,15 +137,15 @@ public class MonsterFace : MonoBehaviour
 	{
 		if (takeDamage)
 		{
-			Color fadedColor = ((Component)charMesh.transform).renderer.material.color;
+			Color fadedColor = charMesh.renderer.material.color;
 			fadedColor.a = 0.3f;
-			((Component)charMesh.transform).renderer.material.color = fadedColor;
+			charMesh.renderer.material.color = fadedColor;
 			takeDamage = false;
 			yield return new WaitForSeconds(1f);
 			takeDamage = true;
-			Color restoredColor = ((Component)charMesh.transform).renderer.material.color;
+			Color restoredColor = charMesh.renderer.material.color;
 			restoredColor.a = 1f;
-			((Component)charMesh.transform).renderer.material.color = restoredColor;
+			charMesh.renderer.material.color = restoredColor;
 		}
 	}
 

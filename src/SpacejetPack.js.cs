@@ -92,7 +92,7 @@ public class SpacejetPack : MonoBehaviour {
 	public virtual void Update () {
 		
 		// hor is 35 only while in water and airborne, and 0 otherwise.
-		if(inwater == true){
+		if(inwater){
 			if(!character.isGrounded)
 				hor = 35;
 			else if(character.isGrounded)

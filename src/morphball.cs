@@ -54,10 +54,8 @@ public class morphball : MonoBehaviour {
 		/// </summary>
 		public void Update () {
 
-			// With FALSE set to true, this branch runs only while inwater is true.
-			bool FALSE = true;
 			
-			if (inwater == FALSE)
+			if (inwater)
 			{
 				if(!character.isGrounded)			
 					hor = 35;
@@ -122,7 +120,7 @@ public class morphball : MonoBehaviour {
 		/// </summary>
 		public IEnumerator ApplyDamage (){
 			
-			if (takeDamage == true)
+			if (takeDamage)
 			{
 			Color fadedColor = charMesh.transform.renderer.material.color;
 			fadedColor.a = .3F;

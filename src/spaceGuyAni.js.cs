@@ -73,7 +73,7 @@ public class SpaceGuyAni : MonoBehaviour {
 	public virtual void Update () {
 		
 		// hor is 35 only while in water and airborne, and 0 in every other case.
-		if(inwater == true){
+		if(inwater){
 			if(!character.isGrounded)
 				hor = 35;
 			else if(character.isGrounded)
@@ -136,7 +136,7 @@ public class SpaceGuyAni : MonoBehaviour {
 		}
 			// This check comes after the locomotion branch, so the attack clip is played on top of
 			// whatever was chosen this frame.
-			if(attackanim == true)
+			if(attackanim)
 				animationTarget.Play("attack");
 	}
 	
