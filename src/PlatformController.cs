@@ -85,7 +85,6 @@ public class PlatformController : MonoBehaviour {
 	public float thrust = .3f;
 	public int jetpackGravity = 5;
 	// Private stuff
-	Transform thisTransform;
 	CharacterController character;
 	// The controller's size in the scene, which the buggy form changes and the other forms restore.
 	float setRadius;
@@ -130,7 +129,6 @@ public class PlatformController : MonoBehaviour {
 		jumpSpeed = setjumpSpeed;
 		Physics.gravity = new Vector3(0, MainGravity, 0);
 		fallspeed = setfallSpeed;
-		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));
 		setRadius = character.radius;
 		setCenter = character.center;
@@ -147,10 +145,10 @@ public class PlatformController : MonoBehaviour {
 		// for the next thrust frame.
 		jetFuel = 100;
 		boostSound.Play();
-		float jetScale = jetFuel * (jetFuel/maxFuel);
-		Vector3 jetStep = fuelbar.transform.localScale;
-		 jetStep.x = jetScale;
-		fuelbar.transform.localScale = jetStep;
+		float barWidth = jetFuel * (jetFuel/maxFuel);
+		Vector3 barScale = fuelbar.transform.localScale;
+		 barScale.x = barWidth;
+		fuelbar.transform.localScale = barScale;
 		fuelbar.renderer.material.color = Color.green;
 	}
 
@@ -451,13 +449,11 @@ public class PlatformController : MonoBehaviour {
 
 				StartCoroutine(runnerCam());
 				GPbackground.renderer.material.mainTexture = GPBGnorm;
-				CharacterController controller = null;
-				controller = (CharacterController)GetComponent(typeof(CharacterController));
-				controller.radius = 1.8f;
+				character.radius = 1.8f;
 				float buggyCenter = 1.66f;
-				Vector3 smaller = controller.center;
-				smaller.y = buggyCenter;
-				controller.center = smaller;
+				Vector3 center = character.center;
+				center.y = buggyCenter;
+				character.center = center;
 			}
 
 			if(powerUpType == 12) {
@@ -528,10 +524,9 @@ public class PlatformController : MonoBehaviour {
 			if (character.isGrounded && playerType != 2) {
 				velocity.y = jumpSpeed;
 				// The jump snaps the player back onto the zpos depth lane.
-				int posZ = zpos;
-				Vector3 vz = transform.position;
-				vz.z = posZ;
-				transform.position = vz;
+				Vector3 lanePos = transform.position;
+				lanePos.z = zpos;
+				transform.position = lanePos;
 				jumpSound.Play();
 				if(playerType == 5) {
 					jetflames.Play();
@@ -562,8 +557,6 @@ public class PlatformController : MonoBehaviour {
 
 
 	public virtual void Update( ) {
-		const bool lightInput = true;
-
 		// forwardSpeed is rewritten every frame. Holding buttX gives runSpeed, otherwise it is a
 		// fixed 8, so an inspector value for forwardSpeed has no lasting effect.
 		if(Input.GetButton("buttX")) {
@@ -589,10 +582,9 @@ public class PlatformController : MonoBehaviour {
 				// Coptor forms move freely on x and y and are pinned to the zpos lane every frame.
 				if(coptor) {
 					movement = new Vector3(Input.GetAxisRaw ("Horizontal") * forwardSpeed ,Input.GetAxisRaw ("Vertical") * forwardSpeed ,0);//just run on x left rigwht
-					int posZ = zpos;
-					Vector3 vz = transform.position;
-					vz.z = posZ;
-					transform.position = vz;
+					Vector3 lanePos = transform.position;
+					lanePos.z = zpos;
+					transform.position = lanePos;
 				}
 
 				if(runnerStyle) {
@@ -633,10 +625,10 @@ public class PlatformController : MonoBehaviour {
 							// The bar width grows with the square of the fuel. With maxFuel 100,
 							// full fuel gives 100 and half fuel gives 25, so the bar shrinks
 							// faster as fuel runs out.
-							float jetScale = jetFuel * (jetFuel/maxFuel);
-							Vector3 jetStep = fuelbar.transform.localScale;
-							jetStep.x = jetScale;
-							fuelbar.transform.localScale = jetStep;
+							float barWidth = jetFuel * (jetFuel/maxFuel);
+							Vector3 barScale = fuelbar.transform.localScale;
+							barScale.x = barWidth;
+							fuelbar.transform.localScale = barScale;
 							// The order of the checks settles the boundaries: exactly 60 shows
 							// green and exactly 30 shows yellow.
 							if(jetFuel >= 60){
@@ -660,10 +652,9 @@ public class PlatformController : MonoBehaviour {
 
 
 
-			// lightInput is a constant true, so this reads as "airborne or in a water jump". In
-			// that state gravity is added to velocity at twice its value each frame, and
-			// horizontal input is cut to inAirMultiplier (0.25 means a quarter speed).
-			if (!character.isGrounded || waterjump == lightInput) {
+			// While airborne or in a water jump, gravity is added to velocity at twice its value each
+			// frame, and horizontal input is cut to inAirMultiplier (0.25 means a quarter speed).
+			if (!character.isGrounded || waterjump) {
 				velocity.y += Physics.gravity.y * Time.deltaTime * 2;
 				movement.x *= inAirMultiplier;
 			}
