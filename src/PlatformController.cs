@@ -919,18 +919,18 @@ public class PlatformController : MonoBehaviour {
 	/// </summary>
 	public virtual void cutsceneRight() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		cameraScript.boss();
+		cam2Script.boss();
 	}
 
 	public virtual void cutsceneLeft() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		cameraScript.key();
+		cam2Script.key();
 	}
 
 	/// <summary>
@@ -938,10 +938,10 @@ public class PlatformController : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator beatSpaceBoss() {
 		scoring.inCin = true;
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		StartCoroutine(cameraScript.beatSpaceBossCam());
+		StartCoroutine(cam2Script.beatSpaceBossCam());
 		yield return new WaitForSeconds(7.5f);
 		letterbox.renderer.enabled = false;
 		canMove();
@@ -953,10 +953,10 @@ public class PlatformController : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator cutscenebeat1() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		StartCoroutine(cameraScript.beat1());
+		StartCoroutine(cam2Script.beat1());
 		yield return new WaitForSeconds(3.5f);
 		letterbox.renderer.enabled = false;
 		canMove();
@@ -964,10 +964,10 @@ public class PlatformController : MonoBehaviour {
 
 	public virtual IEnumerator cutscenebeat2() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		StartCoroutine(cameraScript.beat2());
+		StartCoroutine(cam2Script.beat2());
 		yield return new WaitForSeconds(3.5f);
 		letterbox.renderer.enabled = false;
 		canMove();
@@ -975,10 +975,10 @@ public class PlatformController : MonoBehaviour {
 
 	public virtual IEnumerator cutscenebeat3() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		StartCoroutine(cameraScript.beat3());
+		StartCoroutine(cam2Script.beat3());
 		yield return new WaitForSeconds(3.5f);
 		letterbox.renderer.enabled = false;
 		canMove();
@@ -986,10 +986,10 @@ public class PlatformController : MonoBehaviour {
 
 	public virtual IEnumerator cutscenebeat4() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		StartCoroutine(cameraScript.beat4());
+		StartCoroutine(cam2Script.beat4());
 		yield return new WaitForSeconds(3.5f);
 		letterbox.renderer.enabled = false;
 		canMove();
@@ -997,19 +997,19 @@ public class PlatformController : MonoBehaviour {
 
 	public virtual void cutsceneMain() {
 				hudLeft.gameObject.SetActiveRecursively(false);
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		letterbox.renderer.enabled = true;
 		cantMove();
-		cameraScript.boss();
+		cam2Script.boss();
 	}
 
 
 	public virtual void cutsceneEnd() {
-		cameraWithYoffset cameraScript = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
+		cameraWithYoffset cam2Script = (cameraWithYoffset)cam2.GetComponent(typeof(cameraWithYoffset));
 		hudLeft.gameObject.SetActiveRecursively(true);
 		letterbox.renderer.enabled = false;
 		canMove();
-		cameraScript.followPlayer();
+		cam2Script.followPlayer();
 		hudLeft.gameObject.SetActiveRecursively(true);
 		hudRight.gameObject.SetActiveRecursively(true);
 
