@@ -87,10 +87,9 @@ public class Joystick3D : MonoBehaviour
         if (locked)
         {
             bg.transform.position = dpad.transform.position;
-            int x = 1;
-            Color a = bg.transform.renderer.material.color;
-            a.a = x;
-            bg.transform.renderer.material.color = a;
+            Color lockedBgColor = bg.transform.renderer.material.color;
+            lockedBgColor.a = 1;
+            bg.transform.renderer.material.color = lockedBgColor;
 
         }
 
@@ -98,16 +97,14 @@ public class Joystick3D : MonoBehaviour
         // touched true marks the next tracked touch as the first one, so that touch makes the pad
         // visible again.
         touched = true;
-        int b = 0;
-        Color x2 = joystick.transform.renderer.material.color;
-        x2.a = b;
-        joystick.transform.renderer.material.color = x2;
+        Color knobColor = joystick.transform.renderer.material.color;
+        knobColor.a = 0;
+        joystick.transform.renderer.material.color = knobColor;
         // Both the knob and the background are made fully transparent whenever the joystick
         // resets.
-        int q = 0;
-        Color m = bg.transform.renderer.material.color;
-        m.a = q;
-        bg.transform.renderer.material.color = m;
+        Color bgColor = bg.transform.renderer.material.color;
+        bgColor.a = 0;
+        bg.transform.renderer.material.color = bgColor;
 
 
     }
@@ -162,18 +159,16 @@ public class Joystick3D : MonoBehaviour
 
                         if (!locked)
                         {
-                            int x = 1;
-                            Color a = joystick.transform.renderer.material.color;
-                            a.a = x;
-                            joystick.transform.renderer.material.color = a;
+                            Color knobColor = joystick.transform.renderer.material.color;
+                            knobColor.a = 1;
+                            joystick.transform.renderer.material.color = knobColor;
 
                         }
 
 
-                        int q = 1;
-                        Color m = bg.transform.renderer.material.color;
-                        m.a = q;
-                        bg.transform.renderer.material.color = m;
+                        Color bgColor = bg.transform.renderer.material.color;
+                        bgColor.a = 1;
+                        bg.transform.renderer.material.color = bgColor;
                         touched = false;
                     }
                     //always lock to the forwed plane of the main camera

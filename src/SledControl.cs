@@ -38,10 +38,10 @@ public class SledControl : MonoBehaviour {
 		
 			// Lerp covers Time.deltaTime*5 of the gap per frame. At 0.02 s that is 10% of the way
 			// toward 45.
-			float a = Mathf.Lerp(sled.transform.localEulerAngles.x,  45 ,  Time.deltaTime * (5));
-			Vector3 b = sled.transform.localEulerAngles;
-			b.x = a;
-			sled.transform.localEulerAngles = b;
+			float tilt = Mathf.Lerp(sled.transform.localEulerAngles.x,  45 ,  Time.deltaTime * (5));
+			Vector3 angles = sled.transform.localEulerAngles;
+			angles.x = tilt;
+			sled.transform.localEulerAngles = angles;
 		
 		snow.gameObject.particleEmitter.emit = false;
 		
@@ -51,10 +51,10 @@ public class SledControl : MonoBehaviour {
 		
 		
 			// Landing eases faster, at rate 18. At 0.02 s that covers 36% of the gap per frame.
-			float g = Mathf.Lerp(sled.transform.localEulerAngles.x,  90 ,  Time.deltaTime * (18));
-			Vector3 i = sled.transform.localEulerAngles;
-			i.x = g;
-			sled.transform.localEulerAngles = i;
+			float tilt = Mathf.Lerp(sled.transform.localEulerAngles.x,  90 ,  Time.deltaTime * (18));
+			Vector3 angles = sled.transform.localEulerAngles;
+			angles.x = tilt;
+			sled.transform.localEulerAngles = angles;
 			snow.gameObject.particleEmitter.emit = true;
 
 	}

@@ -17,13 +17,8 @@ public class push : MonoBehaviour
         // Hits moving mostly downward, as when standing on the body, do not push.
         if (hit.moveDirection.y < -0.3f)
             return;
-        Vector3 pushDir;
-        float x;
-        x = hit.moveDirection.x;
-        float y;
-        y = 0;
         // The vertical part is dropped so pushing only moves objects along the ground.
-        pushDir = new Vector3(x,y, hit.moveDirection.z);
+        Vector3 pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
 
         if (canPush)
         {
