@@ -12,14 +12,14 @@ public class bolt : MonoBehaviour {
 	private bool touched;
 	
 	public virtual IEnumerator Start () {
-		thisTransform = (Transform)GetComponent(typeof(Transform)); 
+		thisTransform = transform; 
 		// The scene must contain an object named "boomSound2" with an AudioSource.
 		boom = GameObject.Find("boomSound2");
 		// A bolt that touches nothing expires done seconds after it is fired.
 		yield return new WaitForSeconds(done);
 		if (!touched) {
 			boom.audio.Play();
-			GameObject poofFadedAway =  (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
+			GameObject poofFadedAway =  (GameObject)Instantiate(particlePoof, transform.position, transform.rotation);
 			Destroy (gameObject);
 		}
 	}
@@ -28,13 +28,13 @@ public class bolt : MonoBehaviour {
 	{	
 			touched = true;
 			// A poof spawns on every trigger contact, whatever the tag.
-			GameObject poofHitBlock = (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
+			GameObject poofOnContact = (GameObject)Instantiate(particlePoof, transform.position, transform.rotation);
 			
 		if (other.gameObject.CompareTag("baddie")||other.gameObject.CompareTag("destroyall")||other.gameObject.CompareTag("miniBoss"))
 		{
 			// DontRequireReceiver means a target without snowball causes no error.
 			other.gameObject.SendMessage("snowball", damage, SendMessageOptions.DontRequireReceiver);
-			GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
+			GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, transform.rotation);
 			boom.audio.Play();
 			Destroy (gameObject);
 			
@@ -49,7 +49,7 @@ public class bolt : MonoBehaviour {
 		// A bolt not removed by a hit expires after done seconds with the sound and a poof.
 		yield return new WaitForSeconds(done);
 		boom.audio.Play();
-		GameObject poofFadedAway =  (GameObject)Instantiate(particlePoof, transform.transform.position, transform.rotation);
+		GameObject poofFadedAway =  (GameObject)Instantiate(particlePoof, transform.position, transform.rotation);
 		Destroy (gameObject);
 	}
 }

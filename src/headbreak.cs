@@ -29,18 +29,18 @@ public class headbreak : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag ("breakBlock") && this.head) {
 			other.gameObject.SendMessage ("headBreak", SendMessageOptions.DontRequireReceiver);
-			PlatformController x = ((PlatformController)(this.target.GetComponent (typeof(PlatformController))));
+			PlatformController controller = (PlatformController)this.target.GetComponent (typeof(PlatformController));
 			// The coroutine runs on this component, so it stops if this object is disabled or
 			// destroyed.
-			this.StartCoroutine (x.stopJump ());
+			this.StartCoroutine (controller.stopJump ());
 		}
 
 		if (other.gameObject.CompareTag ("baddie") && this.foot) {
 			// A receiver without a snowball method is ignored rather than raising an error.
 			other.gameObject.SendMessage ("snowball", this.damage, SendMessageOptions.DontRequireReceiver);
-			PlatformController y = ((PlatformController)(this.target.GetComponent (typeof(PlatformController))));
+			PlatformController controller = (PlatformController)this.target.GetComponent (typeof(PlatformController));
 			// The player bounces after stomping an enemy.
-			y.makeJump ();
+			controller.makeJump ();
 		}
 
 		if (other.gameObject.CompareTag ("baddie") && this.buggyFront) {
@@ -49,7 +49,7 @@ public class headbreak : MonoBehaviour
 
 		if (other.gameObject.CompareTag ("tree") && this.head) {
 			Debug.Log ("trees");
-			GameObject leaves = ((GameObject)(UnityEngine.Object.Instantiate (((UnityEngine.Object)(this.leafParts)), ((Component)(this)).transform.position, ((Component)(this)).transform.rotation)));
+			GameObject leaves = (GameObject)Instantiate (this.leafParts, this.transform.position, this.transform.rotation);
 		}
 	}
 }

@@ -39,10 +39,10 @@ public class projectileSpawner : MonoBehaviour {
 			{
 			canShoot=false;
 			shootSound.Play();
-			GameObject spawnTrigger = (GameObject)Instantiate (poof, transform.position, transform.rotation);
-			Rigidbody project = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
+			GameObject spawnedPoof = (GameObject)Instantiate (poof, transform.position, transform.rotation);
+			Rigidbody shot = (Rigidbody)Instantiate (projectile, transform.position, transform.rotation);
 			// Fires along the spawner's local +X axis at blastSpeed.
-			project.velocity = transform.TransformDirection(Vector3.right * blastSpeed);	
+			shot.velocity = transform.TransformDirection(Vector3.right * blastSpeed);	
 		}
 		
 	

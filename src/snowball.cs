@@ -13,7 +13,7 @@ public class snowball : MonoBehaviour {
     /// breaks every impact.
     /// </summary>
     public virtual void Start () {
-        thisTransform = (Transform)(GetComponent(typeof(Transform)));
+        thisTransform = transform;
         boom = GameObject.Find("boomSound");
     }
     
