@@ -783,17 +783,17 @@ public class PlatformController : MonoBehaviour {
 	/// </summary>
 	public virtual void endMusic() {
 		cantMoveEnd();
-		GameObject gameS = GameObject.Find ("gameMusic");//find by name for the game music
-		if (gameS) {
-			Destroy (gameS);
+		GameObject gameMusic = GameObject.Find ("gameMusic");//find by name for the game music
+		if (gameMusic) {
+			Destroy (gameMusic);
 		}
-		GameObject keyS = GameObject.Find ("soundKeyMusic");//find by name for the Key music
-		if (keyS) {
-			Destroy (keyS);
+		GameObject keyMusic = GameObject.Find ("soundKeyMusic");//find by name for the Key music
+		if (keyMusic) {
+			Destroy (keyMusic);
 		}
-		GameObject bossS = GameObject.Find ("bossMusic");//find by name for the boss music
-		if (bossS) {
-			Destroy (bossS);
+		GameObject bossMusic = GameObject.Find ("bossMusic");//find by name for the boss music
+		if (bossMusic) {
+			Destroy (bossMusic);
 		}
 
 		beatLevelSound.Play ();
