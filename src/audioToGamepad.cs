@@ -47,13 +47,8 @@ public class audioToGamepad : MonoBehaviour
 		public virtual void switchToPad()
 		{
 			soundObjects = GameObject.FindGameObjectsWithTag("sound");
-			var soundObject = default(GameObject);
-			foreach (var soundObject_ in soundObjects)
+			foreach (var soundObject in soundObjects)
 			{
-				unchecked
-				{
-				    soundObject = soundObject_;
-				}
 				soundObject.SendMessage("changeToGamePad", SendMessageOptions.DontRequireReceiver);
 			}
 			gamePadMessage.SetActive(true);
@@ -62,13 +57,8 @@ public class audioToGamepad : MonoBehaviour
 		public virtual void switchToTV()
 		{
 			soundObjects = GameObject.FindGameObjectsWithTag("sound");
-			var soundObject = default(GameObject);
-			foreach (var soundObject_ in soundObjects)
+			foreach (var soundObject in soundObjects)
 			{
-				unchecked
-				{
-				    soundObject = soundObject_;
-				}
 				soundObject.SendMessage("changeToTV", SendMessageOptions.DontRequireReceiver);
 			}
 			gamePadMessage.SetActive(false);
