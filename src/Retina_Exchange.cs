@@ -10,7 +10,7 @@ public class Retina_Exchange : MonoBehaviour
     {
         // Any screen wider than 1200 pixels gets the sharper texture; it is checked once at Start,
         // so a later resize does not swap it back.
-        if (Screen.width > 0x4b0)
+        if (Screen.width > 1200)
         {
             this.gameObject.renderer.material.mainTexture = this.retTexture;
         }

@@ -11,7 +11,7 @@ public class buttonResizeLeft : UnityEngine.MonoBehaviour
     public UnityEngine.Vector2 startingPosition;
     public UnityEngine.Vector2 startingScreenCenter;
 
-    public new virtual void Awake()
+    public virtual void Awake()
     {
         // Buttons whose inset starts right of 240 pixels are treated as right-side; exactly 240
         // matches neither branch and is not moved.
@@ -98,7 +98,7 @@ public class buttonResizeLeft : UnityEngine.MonoBehaviour
     }
 
 
-    public new virtual void Main()
+    public virtual void Main()
     {
     }
 }

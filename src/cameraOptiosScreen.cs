@@ -8,7 +8,7 @@ public class cameraOptiosScreen : MonoBehaviour
 	public Transform target;
 
 	
-	public float smoothTime = (float) 0.3;
+	public float smoothTime = 0.3f;
 
 
 	

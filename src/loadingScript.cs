@@ -26,7 +26,7 @@ public class loadingScript : MonoBehaviour
         levelNameGUI.text = levelName;
         // The loader survives the scene change so it can stay on screen until action is sent to
         // it.
-        DontDestroyOnLoad(transform.gameObject);
+        DontDestroyOnLoad(gameObject);
 
         if (level == "101")
             imageArt.gameObject.renderer.material.mainTexture = textures[0];

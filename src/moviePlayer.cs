@@ -18,7 +18,7 @@ public class moviePlayer : MonoBehaviour
 
 	public virtual void playMovie()
 	{
-		((Component)this).renderer.material.mainTexture = movTexture;
+		renderer.material.mainTexture = movTexture;
 		movTexture.Play();
 	}
 

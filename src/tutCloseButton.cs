@@ -10,7 +10,7 @@ public class tutCloseButton : MonoBehaviour{
 	/// carry over.
 	/// </summary>
 	public virtual void Start() {
-		transform.position = closeLocation.transform.position;	
+		transform.position = closeLocation.position;	
 	}
 
 	public virtual void Main() {
