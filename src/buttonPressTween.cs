@@ -10,7 +10,6 @@ public class buttonPressTween : MonoBehaviour
 	/// </summary>
 	public virtual  void  press (){
 		
-		GameObject _currentGo = this.gameObject;
 		Hash scaleUpArgs = new Hash ();
 		scaleUpArgs.Add ("EaseType", "linear");
 		scaleUpArgs.Add ("x", 1.1f);
@@ -18,10 +17,9 @@ public class buttonPressTween : MonoBehaviour
 		scaleUpArgs.Add ("time", 0.1f);
 		// Ignoring time scale keeps the bounce working while the game is paused.
 		scaleUpArgs.Add ("ignoretimescale", true);
-		iTween.ScaleTo( _currentGo, scaleUpArgs);
+		iTween.ScaleTo( this.gameObject, scaleUpArgs);
 		
 		
-		GameObject _currentGo2 = this.gameObject;
 		Hash scaleDownArgs = new Hash ();
 		scaleDownArgs.Add ("EaseType", "linear");
 		scaleDownArgs.Add ("x", 1);
@@ -29,7 +27,7 @@ public class buttonPressTween : MonoBehaviour
 		scaleDownArgs.Add ("time", 0.1f);
 		scaleDownArgs.Add ("ignoretimescale", true);
 		scaleDownArgs.Add ("delay", 0.1f);
-		iTween.ScaleTo( _currentGo2, scaleDownArgs);
+		iTween.ScaleTo( this.gameObject, scaleDownArgs);
 		
 	}
 

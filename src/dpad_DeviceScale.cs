@@ -12,18 +12,14 @@ public class dpad_DeviceScale : MonoBehaviour {
 		  // widths keep the scene layout.
 		  if (Screen.width == 1024) {
 		   		transform.localScale = new Vector3(0.6f,0.6f,1.0f);
-		    float tempFloat = -370.1f;
-			float tempItem;
-            Vector3 tempTransform;
-                tempTransform = transform.position;
-                    tempItem = tempFloat;    
+            Vector3 position;
+                position = transform.position;
 	            // Position is set one axis at a time, keeping z as it was.
-	            tempTransform.x = tempItem;
-            transform.position = tempTransform;
-            		tempItem = 4.3f;
-                    tempTransform = transform.position;
-                    tempTransform.y = tempItem;
-            transform.position = tempTransform;           
+	            position.x = -370.1f;
+            transform.position = position;
+                    position = transform.position;
+                    position.y = 4.3f;
+            transform.position = position;           
             }	
 	}
 	
