@@ -21,7 +21,7 @@ public class actionButton : MonoBehaviour
 		{
 			if(other.gameObject.CompareTag("Player")) 
 			{
-				currentTutParent.gameObject.active = true;
+				currentTutParent.active = true;
 			}
 		}
 		
@@ -29,7 +29,7 @@ public class actionButton : MonoBehaviour
 		{
 			if(other.gameObject.CompareTag("Player")) 
 			{
-				currentTutParent.gameObject.active = false;
+				currentTutParent.active = false;
 			}
 		}
 		

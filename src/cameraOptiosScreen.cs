@@ -64,9 +64,9 @@ public class cameraOptiosScreen : MonoBehaviour
 		transform.position = camPos1.transform.position;
 		iTweenEvent.GetEvent(fader,"fadeIn").Play();
 		// Only this view switches the sync objects, showing sync1 and hiding the others.
-		sync1.gameObject.SetActiveRecursively(true);
-		sync3.gameObject.SetActiveRecursively(false);
-		sync2.gameObject.SetActiveRecursively(false);
+		sync1.SetActiveRecursively(true);
+		sync3.SetActiveRecursively(false);
+		sync2.SetActiveRecursively(false);
 
 	}
 

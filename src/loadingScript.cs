@@ -29,128 +29,128 @@ public class loadingScript : MonoBehaviour
         DontDestroyOnLoad(gameObject);
 
         if (level == "101")
-            imageArt.gameObject.renderer.material.mainTexture = textures[0];
+            imageArt.renderer.material.mainTexture = textures[0];
 
         if (level == "102")
-            imageArt.gameObject.renderer.material.mainTexture = textures[1];
+            imageArt.renderer.material.mainTexture = textures[1];
 
         if (level == "103")
-            imageArt.gameObject.renderer.material.mainTexture = textures[2];
+            imageArt.renderer.material.mainTexture = textures[2];
 
         if (level == "104")
-            imageArt.gameObject.renderer.material.mainTexture = textures[3];
+            imageArt.renderer.material.mainTexture = textures[3];
 
         if (level == "105")
-            imageArt.gameObject.renderer.material.mainTexture = textures[4];
+            imageArt.renderer.material.mainTexture = textures[4];
 
         if (level == "201")
-            imageArt.gameObject.renderer.material.mainTexture = textures[5];
+            imageArt.renderer.material.mainTexture = textures[5];
 
         if (level == "202")
-            imageArt.gameObject.renderer.material.mainTexture = textures[6];
+            imageArt.renderer.material.mainTexture = textures[6];
 
         if (level == "203")
-            imageArt.gameObject.renderer.material.mainTexture = textures[7];
+            imageArt.renderer.material.mainTexture = textures[7];
 
         if (level == "204")
-            imageArt.gameObject.renderer.material.mainTexture = textures[8];
+            imageArt.renderer.material.mainTexture = textures[8];
 
         if (level == "205")
-            imageArt.gameObject.renderer.material.mainTexture = textures[9];
+            imageArt.renderer.material.mainTexture = textures[9];
 
         if (level == "301")
-            imageArt.gameObject.renderer.material.mainTexture = textures[10];
+            imageArt.renderer.material.mainTexture = textures[10];
 
         if (level == "302")
-            imageArt.gameObject.renderer.material.mainTexture = textures[11];
+            imageArt.renderer.material.mainTexture = textures[11];
 
         if (level == "303")
-            imageArt.gameObject.renderer.material.mainTexture = textures[12];
+            imageArt.renderer.material.mainTexture = textures[12];
 
         if (level == "304")
-            imageArt.gameObject.renderer.material.mainTexture = textures[13];
+            imageArt.renderer.material.mainTexture = textures[13];
 
         if (level == "305")
-            imageArt.gameObject.renderer.material.mainTexture = textures[14];
+            imageArt.renderer.material.mainTexture = textures[14];
 
         if (level == "401")
-            imageArt.gameObject.renderer.material.mainTexture = textures[15];
+            imageArt.renderer.material.mainTexture = textures[15];
 
         if (level == "402")
-            imageArt.gameObject.renderer.material.mainTexture = textures[16];
+            imageArt.renderer.material.mainTexture = textures[16];
 
         if (level == "403")
-            imageArt.gameObject.renderer.material.mainTexture = textures[17];
+            imageArt.renderer.material.mainTexture = textures[17];
 
         if (level == "404")
-            imageArt.gameObject.renderer.material.mainTexture = textures[18];
+            imageArt.renderer.material.mainTexture = textures[18];
 
         // Every level from 501 to 506 shares texture 28, so index 28 sits out of order between the
         // world 7 and world 8 art.
         if (level == "501")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "502")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "503")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "504")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "505")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "506")
-            imageArt.gameObject.renderer.material.mainTexture = textures[28];
+            imageArt.renderer.material.mainTexture = textures[28];
 
         if (level == "601")
-            imageArt.gameObject.renderer.material.mainTexture = textures[19];
+            imageArt.renderer.material.mainTexture = textures[19];
 
         if (level == "602")
-            imageArt.gameObject.renderer.material.mainTexture = textures[20];
+            imageArt.renderer.material.mainTexture = textures[20];
 
         if (level == "603")
-            imageArt.gameObject.renderer.material.mainTexture = textures[21];
+            imageArt.renderer.material.mainTexture = textures[21];
 
         if (level == "604")
-            imageArt.gameObject.renderer.material.mainTexture = textures[22];
+            imageArt.renderer.material.mainTexture = textures[22];
 
         // Level 605 reuses the art of 601.
         if (level == "605")
-            imageArt.gameObject.renderer.material.mainTexture = textures[19];
+            imageArt.renderer.material.mainTexture = textures[19];
 
         if (level == "701")
-            imageArt.gameObject.renderer.material.mainTexture = textures[23];
+            imageArt.renderer.material.mainTexture = textures[23];
 
         if (level == "702")
-            imageArt.gameObject.renderer.material.mainTexture = textures[24];
+            imageArt.renderer.material.mainTexture = textures[24];
 
         if (level == "703")
-            imageArt.gameObject.renderer.material.mainTexture = textures[25];
+            imageArt.renderer.material.mainTexture = textures[25];
 
         if (level == "704")
-            imageArt.gameObject.renderer.material.mainTexture = textures[26];
+            imageArt.renderer.material.mainTexture = textures[26];
 
         if (level == "705")
-            imageArt.gameObject.renderer.material.mainTexture = textures[27];
+            imageArt.renderer.material.mainTexture = textures[27];
 
         if (level == "801")
-            imageArt.gameObject.renderer.material.mainTexture = textures[29];
+            imageArt.renderer.material.mainTexture = textures[29];
 
         if (level == "802")
-            imageArt.gameObject.renderer.material.mainTexture = textures[30];
+            imageArt.renderer.material.mainTexture = textures[30];
 
         if (level == "803")
-            imageArt.gameObject.renderer.material.mainTexture = textures[31];
+            imageArt.renderer.material.mainTexture = textures[31];
 
         // Levels "000" and "1000" share the last texture.
         if (level == "000")
-            imageArt.gameObject.renderer.material.mainTexture = textures[32];
+            imageArt.renderer.material.mainTexture = textures[32];
 
         if (level == "1000")
-            imageArt.gameObject.renderer.material.mainTexture = textures[32];
+            imageArt.renderer.material.mainTexture = textures[32];
 
     }
 

@@ -41,10 +41,10 @@ public class pauseMenu : MonoBehaviour {
 			if (canPause){
 				paused=true;
 				iTweenEvent.GetEvent(fader,"menuHalfFade").Play();
-				menuPause.gameObject.SetActiveRecursively(true);	
-				buttResume.gameObject.SetActiveRecursively(true);
-				buttMainMenu.gameObject.SetActiveRecursively(true);
-				buttRestart.gameObject.SetActiveRecursively(true);
+				menuPause.SetActiveRecursively(true);	
+				buttResume.SetActiveRecursively(true);
+				buttMainMenu.SetActiveRecursively(true);
+				buttRestart.SetActiveRecursively(true);
 				// Scale 0 freezes scaled time, so WaitForSeconds coroutines elsewhere stop until
 				// resume.
 				Time.timeScale = 0;
@@ -58,10 +58,10 @@ public class pauseMenu : MonoBehaviour {
 		{
 			paused=false;
 			iTweenEvent.GetEvent(fader,"meneOut").Play();
-			menuPause.gameObject.SetActiveRecursively(false);	
-			buttResume.gameObject.SetActiveRecursively(false);
-			buttMainMenu.gameObject.SetActiveRecursively(false);
-			buttRestart.gameObject.SetActiveRecursively(false);
+			menuPause.SetActiveRecursively(false);	
+			buttResume.SetActiveRecursively(false);
+			buttMainMenu.SetActiveRecursively(false);
+			buttRestart.SetActiveRecursively(false);
 			Time.timeScale = 1;
 
 		}

@@ -33,7 +33,7 @@ public class swipeTutActivate: MonoBehaviour
 
 
 
-        currentTutParent.gameObject.active = true;
+        currentTutParent.active = true;
 
 		// The button is looked up on every entry; Find returns only active objects, so the parent
 		// must be active at that moment.
@@ -51,7 +51,7 @@ public class swipeTutActivate: MonoBehaviour
 
         if (other.gameObject.CompareTag ("Player")) {
         
-        currentTutParent.gameObject.active = false;
+        currentTutParent.active = false;
 
 		actionButton=GameObject.Find("ButtonAction");
 

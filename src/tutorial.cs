@@ -13,31 +13,31 @@ public class tutorial : MonoBehaviour{
 	/// visible. SetActiveRecursively also switches every child object.
 	/// </summary>
 	public virtual void showTut1() {
-		tut1.gameObject.SetActiveRecursively(true);
-		tut2.gameObject.SetActiveRecursively(false);
-		tut3.gameObject.SetActiveRecursively(false);
-		tut4.gameObject.SetActiveRecursively(false);
+		tut1.SetActiveRecursively(true);
+		tut2.SetActiveRecursively(false);
+		tut3.SetActiveRecursively(false);
+		tut4.SetActiveRecursively(false);
 	}
 
 	public virtual void showTut2() {
-		tut1.gameObject.SetActiveRecursively(false);
-		tut2.gameObject.SetActiveRecursively(true);
-		tut3.gameObject.SetActiveRecursively(false);
-		tut4.gameObject.SetActiveRecursively(false);
+		tut1.SetActiveRecursively(false);
+		tut2.SetActiveRecursively(true);
+		tut3.SetActiveRecursively(false);
+		tut4.SetActiveRecursively(false);
 	}
 	
 	public virtual void showTut3() {
-		tut1.gameObject.SetActiveRecursively(false);
-		tut2.gameObject.SetActiveRecursively(false);
-		tut3.gameObject.SetActiveRecursively(true);
-		tut4.gameObject.SetActiveRecursively(false);
+		tut1.SetActiveRecursively(false);
+		tut2.SetActiveRecursively(false);
+		tut3.SetActiveRecursively(true);
+		tut4.SetActiveRecursively(false);
 	}
 	
 	public virtual void showTut4() {
-		tut1.gameObject.SetActiveRecursively(false);
-		tut2.gameObject.SetActiveRecursively(false);
-		tut3.gameObject.SetActiveRecursively(false);
-		tut4.gameObject.SetActiveRecursively(true);
+		tut1.SetActiveRecursively(false);
+		tut2.SetActiveRecursively(false);
+		tut3.SetActiveRecursively(false);
+		tut4.SetActiveRecursively(true);
 	}
 	
 	public virtual void Main() {
