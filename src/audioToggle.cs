@@ -52,7 +52,7 @@ public class audioToggle : MonoBehaviour
 	{
 		if (soundIsOn)
 			soundOff();
-		else if (!(soundIsOn))
+		else
 			soundOn();
 	}
 	

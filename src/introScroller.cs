@@ -23,7 +23,7 @@ public class introScroller : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-if(scroll==true){
+if(scroll){
 	    // Speed is in units per second, so 5 moves the object about 5 units upward each second.
 	    transform.position+= Vector3.up * scrollSpeed * Time.deltaTime;
 	}

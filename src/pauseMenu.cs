@@ -16,9 +16,9 @@ public class pauseMenu : MonoBehaviour {
 		/// <summary>
 		/// Pauses when the application loses focus, but never resumes on return.
 		/// </summary>
-		public void OnApplicationPause(bool Pause){
+		public void OnApplicationPause(bool pauseStatus){
 			if (needsPause){
-				if (Pause)
+				if (pauseStatus)
 					pauseGame();
 			}
 		}
@@ -26,9 +26,9 @@ public class pauseMenu : MonoBehaviour {
 
 		public void Update(){
 			if( Input.GetKeyDown( KeyCode.Escape ) )
-				if (paused== false)
+				if (!paused)
 					pauseGame();
-				else if (paused== true)
+				else
 					resume();
 		}
 	
