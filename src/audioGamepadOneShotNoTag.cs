@@ -23,12 +23,12 @@ public class audioGamepadOneShotNoTag : MonoBehaviour
 	
 	public void changeToGamePad()
 	{
-		AudioSource tempAS = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
 	}
 	
 	
 	public void changeToTV()
 	{
-		AudioSource tempAS = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
 	}
 }

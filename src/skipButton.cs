@@ -22,10 +22,10 @@ public class skipButton : MonoBehaviour
 
     public virtual void skip()
     {
-        GameObject b = GameObject.Find("MenubuttonScrips");
+        GameObject menuScripts = GameObject.Find("MenubuttonScrips");
         // Without DontRequireReceiver, Unity logs an error if nothing under that object handles
         // "skip"; Find returns null and this throws if the object is missing.
-        b.BroadcastMessage("skip");
+        menuScripts.BroadcastMessage("skip");
     }
 
     public virtual void Main()
