@@ -250,8 +250,7 @@ public class buttonResizeRight : MonoBehaviour
 		// rectangle.
 		startingPosition = new Vector2(guiTexture.pixelInset.x, guiTexture.pixelInset.y);
 		// Center is the origin plus half the size, e.g. x 10 with width 100 gives 60.
-		startingScreenCenter = new Vector2(((guiTexture.pixelInset.x) + (guiTexture.pixelInset.width * 0.5f)), ((guiTexture.pixelInset.y
-			) + (guiTexture.pixelInset.height * 0.5f)));
+		startingScreenCenter = new Vector2(guiTexture.pixelInset.x + guiTexture.pixelInset.width * 0.5f, guiTexture.pixelInset.y + guiTexture.pixelInset.height * 0.5f);
 	}
 
 	public Vector2 startingPosition;

@@ -80,8 +80,7 @@ public class buttonresize : MonoBehaviour
 		}
 		// Taken after resizing so it records the adjusted rectangle.
 		startingPosition = new Vector2(guiTexture.pixelInset.x, guiTexture.pixelInset.y);
-		startingScreenCenter = new Vector2(((guiTexture.pixelInset.x) + (guiTexture.pixelInset.width * 0.5f)), ((guiTexture.pixelInset.y
-			) + (guiTexture.pixelInset.height * 0.5f)));
+		startingScreenCenter = new Vector2(guiTexture.pixelInset.x + guiTexture.pixelInset.width * 0.5f, guiTexture.pixelInset.y + guiTexture.pixelInset.height * 0.5f);
 	}
 
 	public Vector2 startingPosition;

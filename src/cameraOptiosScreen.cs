@@ -125,7 +125,7 @@ public class cameraOptiosScreen : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		
 		// pos5 and pos6 keep y and z and set only x, to 500 and 600.
-		Vector3 newPosition500 = (transform.position);
+		Vector3 newPosition500 = transform.position;
 		newPosition500.x = 500;
 		transform.position = newPosition500;		
 		iTweenEvent.GetEvent(fader,"fadeIn").Play();
@@ -142,7 +142,7 @@ public class cameraOptiosScreen : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		Vector3 newPosition600 = (transform.position);
+		Vector3 newPosition600 = transform.position;
 		newPosition600.x = 600;
 		transform.position = newPosition600;
 		iTweenEvent.GetEvent(fader,"fadeIn").Play();

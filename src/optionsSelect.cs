@@ -349,7 +349,7 @@ public void Update () {
 
 // The 0.5 threshold ignores small stick drift, and axisInUse allows one step per push until the
 // axis reads exactly 0 again.
-if (Input.GetAxisRaw("Vertical") != 0 && axisInUse == false){
+if (Input.GetAxisRaw("Vertical") != 0 && !axisInUse){
 
 // Positive vertical input calls moveDown, which lowers state.
 if (Input.GetAxisRaw("Vertical") > 0.5f){
@@ -368,7 +368,7 @@ axisInUse = true;
 }
 
 
-if (Input.GetAxisRaw("Horizontal") != 0 && axisInUseX == false){
+if (Input.GetAxisRaw("Horizontal") != 0 && !axisInUseX){
 
 if (Input.GetAxisRaw("Horizontal") > 0.5f){
 

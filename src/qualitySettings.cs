@@ -89,13 +89,13 @@ public class qualitySettings : MonoBehaviour
 
     public virtual void dofOn()
     {
-        DepthOfFieldScatter dofScript = ((DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter)));
+        DepthOfFieldScatter dofScript = (DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter));
         dofScript.enabled = true;
     }
 
     public virtual void dofOff()
     {
-        DepthOfFieldScatter dofScript = ((DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter)));
+        DepthOfFieldScatter dofScript = (DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter));
         dofScript.enabled = false;
     }
 
@@ -107,7 +107,7 @@ public class qualitySettings : MonoBehaviour
     public virtual void shadowsOff()
     {
         // The depth-of-field lookup here is not used; only the light changes.
-        DepthOfFieldScatter dofScript = ((DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter)));
+        DepthOfFieldScatter dofScript = (DepthOfFieldScatter)cam.GetComponent(typeof(DepthOfFieldScatter));
         light.shadows = LightShadows.None;
     }
 
