@@ -34,9 +34,6 @@ public class present : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
     {
-        bool boo;
-        boo = true;
-
         if (other.gameObject.CompareTag("Player"))
         {
             if (!used)
@@ -49,11 +46,11 @@ public class present : MonoBehaviour
 
                 // Points are read from the scoreKeeper on the "dude" object; that object must
                 // carry one.
-                scoreKeeper someScript = ((scoreKeeper)target.GetComponent(typeof(scoreKeeper)));
-                someScript.tenPoints();
+                scoreKeeper keeper = ((scoreKeeper)target.GetComponent(typeof(scoreKeeper)));
+                keeper.tenPoints();
                 growSound.Play();
 
-                GameObject poofOne = (GameObject)UnityEngine.Object.Instantiate(particlePoof, transform.position, Quaternion.identity);
+                UnityEngine.Object.Instantiate(particlePoof, transform.position, Quaternion.identity);
 
                 if (needsRotate)
                     iTweenEvent.GetEvent(buttonArt, "rotate").Play();
@@ -68,7 +65,7 @@ public class present : MonoBehaviour
                 OpenParts.particleEmitter.emit = true;
             }
 
-            if (bouncer == boo)
+            if (bouncer)
             {
                 target = GameObject.Find("dude");
                 PlatformController bounceScript = ((PlatformController)target.GetComponent(typeof(PlatformController)));

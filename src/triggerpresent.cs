@@ -56,18 +56,18 @@ public class triggerpresent : MonoBehaviour {
             // Recolours already collected presents to (0, 0.5, 1, 1); each step writes back
             // because material.color returns a copy.
             foreach (Transform child  in  children){
-                Color red = child.transform.renderer.material.color;
+                Color red = child.renderer.material.color;
                 red.r = 0;
-                child.transform.renderer.material.color = red;
-                Color green = child.transform.renderer.material.color;
+                child.renderer.material.color = red;
+                Color green = child.renderer.material.color;
                 green.g = 0.5f;
-                child.transform.renderer.material.color = green;
-                Color blue = child.transform.renderer.material.color;
+                child.renderer.material.color = green;
+                Color blue = child.renderer.material.color;
                 blue.b = 1;
-                child.transform.renderer.material.color = blue;
-                Color alpha = child.transform.renderer.material.color;
+                child.renderer.material.color = blue;
+                Color alpha = child.renderer.material.color;
                 alpha.a = 1;
-                child.transform.renderer.material.color = alpha;
+                child.renderer.material.color = alpha;
             }
         }
     }
@@ -76,33 +76,33 @@ public class triggerpresent : MonoBehaviour {
         if (other.gameObject.CompareTag("Player")){
             // Uncollected presents send Present and spawn the soul poof; collected ones send
             // PresentGotten. Both save gotten as 1.
-            if (present == true && collectable) {
+            if (present && collectable) {
                 other.gameObject.SendMessage("Present");
-                GameObject poof2 = (GameObject) (Instantiate(thePoof, transform.position, transform.rotation));
-                GameObject poof = (GameObject) (Instantiate(soulPoof, transform.position, transform.rotation));
+                Instantiate(thePoof, transform.position, transform.rotation);
+                Instantiate(soulPoof, transform.position, transform.rotation);
                 gotten = 1;
                 PlayerPrefs.SetInt(string.Empty + player + clipInstance, gotten);	
                 Destroy(gameObject);
-            } else if (present == true && collectable == false) {
-                GameObject poof3 = (GameObject) (Instantiate(thePoof, transform.position, transform.rotation));
+            } else if (present && !collectable) {
+                Instantiate(thePoof, transform.position, transform.rotation);
                 other.gameObject.SendMessage("PresentGotten");
                 gotten = 1;
                 PlayerPrefs.SetInt(string.Empty + player + clipInstance, gotten);	
                 Destroy(gameObject);				
             } else if (heart){
                 other.gameObject.SendMessage("heart");
-                GameObject poof4 = (GameObject) (Instantiate(thePoof, transform.position, transform.rotation));
+                Instantiate(thePoof, transform.position, transform.rotation);
                 Destroy(gameObject);
             }
             if (vdayHeart){
                 other.gameObject.SendMessage("vheart");
-                GameObject poof5 = (GameObject) (Instantiate(thePoof, transform.position, transform.rotation));
+                Instantiate(thePoof, transform.position, transform.rotation);
                 Destroy(gameObject);
             }
             // Fuel pickups stay in the scene, so each entry refuels again.
             if (fuel){
                 other.gameObject.SendMessage("fuelUp");
-                GameObject fuelup = (GameObject) (Instantiate(thePoof, transform.position, transform.rotation));				
+                Instantiate(thePoof, transform.position, transform.rotation);				
             }
             if (submarine){
                 if (snowSwitchOff)
@@ -138,15 +138,15 @@ public class triggerpresent : MonoBehaviour {
             // Only one of freeGuy, candy and spaceOrb acts, in that order.
             if (freeGuy){
                 other.gameObject.SendMessage("freeGuy");
-                GameObject poof = (GameObject) (Instantiate(soulPoof, transform.position, transform.rotation));
+                Instantiate(soulPoof, transform.position, transform.rotation);
                 Destroy(gameObject);
             } else if (candy){
                 other.gameObject.SendMessage("Candy");
-                GameObject poof = (GameObject) (Instantiate(soulPoof, transform.position, transform.rotation));
+                Instantiate(soulPoof, transform.position, transform.rotation);
                 Destroy(gameObject);
             } else if (spaceOrb){
                 other.gameObject.SendMessage("Candy");
-                GameObject poof = (GameObject) (Instantiate(soulPoof, transform.position, transform.rotation));
+                Instantiate(soulPoof, transform.position, transform.rotation);
                 // Space orbs remove their parent object, so this object must have a parent.
                 Destroy(transform.parent.gameObject);
             }
