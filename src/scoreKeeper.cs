@@ -178,8 +178,8 @@ public class scoreKeeper : MonoBehaviour {
 		// keeps separate progress.
 		lives = PlayerPrefs.GetInt("" + player + "lives"); 
 		// A stored count of zero also covers a player with no saved lives yet, so both start with
-		// 5; death() stores livesDefault, so this literal and livesDefault need to stay equal.
-		if (lives == 0) lives = 5;
+		// livesDefault, the count that death() stores.
+		if (lives == 0) lives = livesDefault;
 		livesGUI.text = "x" + lives;
 		
 	
@@ -319,8 +319,8 @@ public class scoreKeeper : MonoBehaviour {
 	
 	public void levelSpawn() {
 		
-		GameObject spawnPoint1 = GameObject.Find("spawnPoint");
-		transform.position = spawnPoint1.transform.position;
+		GameObject spawnPoint = GameObject.Find("spawnPoint");
+		transform.position = spawnPoint.transform.position;
 	}
 	
 	public void heart() {
@@ -469,7 +469,7 @@ public class scoreKeeper : MonoBehaviour {
 		orbsBLACKGUI.text = ("" + buttonsSilver);
 		setScoreOnUI();
 		
-		GameObject orbpoof = ((GameObject)Instantiate(orbScorePoof, transform.position, transform.rotation));
+		Instantiate(orbScorePoof, transform.position, transform.rotation);
 		
 		
 		// Each multiple of 100 up to 700 grants one extra life; counts past 700 never do, and the
@@ -593,7 +593,7 @@ public class scoreKeeper : MonoBehaviour {
 		
 		cam2.gameObject.SendMessage("dontFollow");
 		
-		GameObject deathpoofshort = ((GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity));
+		Instantiate(deathParticle, transform.position, Quaternion.identity);
 		
 		Controller.noMoving = true;
 		
@@ -647,8 +647,6 @@ public class scoreKeeper : MonoBehaviour {
 	/// </summary>
 	public void death() {
 	 	
-		bool isdead = true;
-		
 		
 		GameButtonsMenu.canPause = false;
 	
@@ -664,14 +662,14 @@ public class scoreKeeper : MonoBehaviour {
 			GameObject soundKey = GameObject.Find("soundKeyMusic");
 			if (soundKey) Destroy(soundKey);
 			
-			GameObject bossMusic1 = GameObject.Find("bossMusic");
-			if (bossMusic1) Destroy(bossMusic1);
+			GameObject bossMusic = GameObject.Find("bossMusic");
+			if (bossMusic) Destroy(bossMusic);
 			
 			
 			
 			diedSound.Play();
 	   		
-			GameObject deathparticle = ((GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity));
+			Instantiate(deathParticle, transform.position, Quaternion.identity);
 	
 			gameObject.active = false;
 			iTweenEvent.GetEvent (fader,"menuHalfFade").Play();
@@ -701,12 +699,12 @@ public class scoreKeeper : MonoBehaviour {
 		GameObject soundKey = GameObject.Find("soundKeyMusic");
 		if (soundKey) Destroy(soundKey);
 		
-		GameObject bossMusic1 = GameObject.Find("bossMusic");
-		if (bossMusic1) Destroy(bossMusic1);
+		GameObject bossMusic = GameObject.Find("bossMusic");
+		if (bossMusic) Destroy(bossMusic);
 		
 		diedSound.Play();
    		
-		GameObject deathparticle = ((GameObject)Instantiate(deathParticle, transform.position, Quaternion.identity));
+		Instantiate(deathParticle, transform.position, Quaternion.identity);
 
 		gameObject.active = false;
 		iTweenEvent.GetEvent (fader,"menuHalfFade").Play();
@@ -786,19 +784,19 @@ public class scoreKeeper : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		
 		breakIce.Play();
-		GameObject endpoof1 = ((GameObject)Instantiate(completePoof, ClipCompleteGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, ClipCompleteGUI.transform.position, Quaternion.identity);
 		
 		ClipCompleteGUI.text = ("" + levelClipScore + "/3");
 		
 		yield return new WaitForSeconds(.3f);
 		breakIce.Play();
-		GameObject endpoof2 = ((GameObject)Instantiate(completePoof, buttonsENDGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, buttonsENDGUI.transform.position, Quaternion.identity);
 		
 		buttonsENDGUI.text = ("" + buttonsSilver);
 		
 		yield return new WaitForSeconds(.3f);
 		breakIce.Play();
-		GameObject endpoof3 = ((GameObject)Instantiate(completePoof, GoldButtonTotalGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, GoldButtonTotalGUI.transform.position, Quaternion.identity);
 		
 		// Gold button state is read from PlayerPrefs; only the values 1 and 0 set this text.
 		if (gotButton == 1)  GoldButtonTotalGUI.text = ("1/1");
@@ -806,7 +804,7 @@ public class scoreKeeper : MonoBehaviour {
 		
 		yield return new WaitForSeconds(.3f);
 		breakIce.Play();
-		GameObject endpoof4 = ((GameObject)Instantiate(completePoof, finalScoreGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, finalScoreGUI.transform.position, Quaternion.identity);
 		
 		finalScoreGUI.text = ("" + score);
 		if (score == stageHigh) finalScoreGUI.text = ("New Best - " + stageHigh);
@@ -824,9 +822,9 @@ public class scoreKeeper : MonoBehaviour {
 	/// </summary>
 	public void bonusEnd() {
 		
-		CharacterController DaController = (CharacterController) GetComponent(typeof(CharacterController));
+		CharacterController characterController = (CharacterController) GetComponent(typeof(CharacterController));
 		
-		DaController.enabled = false;
+		characterController.enabled = false;
 		
 		for (int i = 0; i < dudes.Length; i++) dudes[i].SetActive(false);
 		
@@ -840,8 +838,8 @@ public class scoreKeeper : MonoBehaviour {
 		GameObject soundKey = GameObject.Find("soundKeyMusic");
 		if (soundKey) Destroy(soundKey);
 		
-		GameObject bossMusic1 = GameObject.Find("bossMusic");
-		if (bossMusic1) Destroy(bossMusic1);
+		GameObject bossMusic = GameObject.Find("bossMusic");
+		if (bossMusic) Destroy(bossMusic);
 		
 		
 		
@@ -849,7 +847,7 @@ public class scoreKeeper : MonoBehaviour {
 	
    		cam2.gameObject.SendMessage("dontFollow");
    		
-		GameObject deathparticle = ((GameObject)Instantiate(deathParticleBonus, transform.position, Quaternion.identity));
+		Instantiate(deathParticleBonus, transform.position, Quaternion.identity);
 
 		iTweenEvent.GetEvent (fader,"menuHalfFade").Play();
 		
@@ -887,13 +885,13 @@ public class scoreKeeper : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		
 		breakIce.Play();
-		GameObject endpoof2 = ((GameObject)Instantiate(completePoof, buttonsBonusENDGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, buttonsBonusENDGUI.transform.position, Quaternion.identity);
 		
 		buttonsBonusENDGUI.text = ("" + buttonsSilver);
 		
 		yield return new WaitForSeconds(.3f);
 		breakIce.Play();
-		GameObject endpoof4 = ((GameObject)Instantiate(completePoof, finalScoreBONUSGUI.transform.position, Quaternion.identity));
+		Instantiate(completePoof, finalScoreBONUSGUI.transform.position, Quaternion.identity);
 		
 		finalScoreBONUSGUI.text = ("" + score);
 		if (score == stageHigh) finalScoreBONUSGUI.text = ("New Best - " + stageHigh);
