@@ -1,15 +1,13 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
 public class LevelSpawnTrigger : MonoBehaviour
 {
     public Vector3 SpawnPos = new Vector3();
-    public int OWposX = 0x19;
-    public int OWposY = 0x19;
-    public int OWposZ = 0x19;
+    public int OWposX = 25;
+    public int OWposY = 25;
+    public int OWposZ = 25;
     public GameObject itemToWiggle;
     public GameObject confetti;
     public GameObject confettiLoc;
@@ -19,8 +17,8 @@ public class LevelSpawnTrigger : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            GameObject obj2 = GameObject.Find("uiPop2");
-            obj2.audio.Play();
+            GameObject uiPop = GameObject.Find("uiPop2");
+            uiPop.audio.Play();
             // The z coordinate is sent to the player before the full position is recorded; the
             // (int) casts truncate toward zero, so 12.9 becomes 12 and -3.7 becomes -3.
             this.OWposZ = (int) this.transform.position.z;
@@ -29,7 +27,7 @@ public class LevelSpawnTrigger : MonoBehaviour
             // so they are shared by every player profile.
             PlayerPrefs.SetInt("checkPointSave", 1);
             iTweenEvent.GetEvent(this.itemToWiggle, "spin").Play();
-            GameObject obj3 = (GameObject) UnityEngine.Object.Instantiate(this.confetti, this.confettiLoc.transform.position, this.confettiLoc.transform.rotation);
+            UnityEngine.Object.Instantiate(this.confetti, this.confettiLoc.transform.position, this.confettiLoc.transform.rotation);
             this.OWposX = (int) this.transform.position.x;
             this.OWposY = (int) this.transform.position.y;
             this.OWposZ = (int) this.transform.position.z;

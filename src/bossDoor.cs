@@ -20,10 +20,9 @@ public class bossDoor : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  OnTriggerEnter ( Collider other  )
 	{
-		bool yes=true;
 		if(other.gameObject.CompareTag("Player")){
-			if(key==yes){
-				GameObject poof = (GameObject)Instantiate(keyPoof, transform.position, transform.rotation);
+			if(key){
+				Instantiate(keyPoof, transform.position, transform.rotation);
 				myDoorAnimation.CrossFade("open");
 				blocker.gameObject.SetActiveRecursively(false);
 				// Destroy takes effect at frame end, so the remaining flags are still checked in
@@ -31,15 +30,15 @@ public class bossDoor : MonoBehaviour
 				Destroy (gameObject);
 			}
 			
-			if(spaceKey==yes){
+			if(spaceKey){
 				other.gameObject.SendMessage("cutscenebeat2");
-				GameObject poofspaceKey = (GameObject)Instantiate(keyPoof, transform.position, transform.rotation);
+				Instantiate(keyPoof, transform.position, transform.rotation);
 				iTweenEvent.GetEvent( step1, "moveUp" ).Play ();
 				iTweenEvent.GetEvent( step2, "moveUp" ).Play ();
 				iTweenEvent.GetEvent( step3, "moveUp" ).Play ();
 				Destroy (gameObject);
 			}
-			if(close==yes){
+			if(close){
 				GameObject dude = GameObject.Find("dude");
 				myDoorAnimation.CrossFade("close");
 				// Gives the close animation half a second before the level ends.
