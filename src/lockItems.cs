@@ -27,7 +27,7 @@ public class lockItems : MonoBehaviour
         locked = PlayerPrefs.GetInt("item" + itemNumber);
         currency = PlayerPrefs.GetInt("currency");
 
-        if (needsReset == true)
+        if (needsReset)
         {
             if (locked == 1)
                 gameObject.renderer.enabled = false;
@@ -44,16 +44,16 @@ public class lockItems : MonoBehaviour
         {
             return (lockItems)o;
         }));
-        foreach (lockItems a in lockScripts)
+        foreach (lockItems item in lockScripts)
         {
-            if (a != this)
-                a.resetLocks();
+            if (item != this)
+                item.resetLocks();
         }
     }
 
     public virtual void resetLocks()
     {
-        if (needsReset == true)
+        if (needsReset)
         {
             currency = PlayerPrefs.GetInt("currency");
             locked = PlayerPrefs.GetInt("item" + itemNumber);
