@@ -29,9 +29,8 @@ public class autoText : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Extra lines are appended once, each after a newline, before typing begins.
-		String[] g = additionalLines;
-		for (int i = 0; i < g.Length; i++)
-			Text += "\n" + g[i];
+		for (int i = 0; i < additionalLines.Length; i++)
+			Text += "\n" + additionalLines[i];
 		// Types one character per Delay seconds for the object's life; WriteText restarts from an
 		// empty display.
 		for (;;)

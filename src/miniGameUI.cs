@@ -39,8 +39,8 @@ public class miniGameUI : MonoBehaviour
 
         buttonTotal = PlayerPrefs.GetInt(string.Empty + player + "buttonTotal");
         bonus1Score = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + "801");
-        int a = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + "802");
-        int b = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + "803");
+        int bonus2High = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + "802");
+        int bonus3High = PlayerPrefs.GetInt(string.Empty + player + "pointscore" + "803");
 
         // The questions panel shows only while bonus 1 is still locked.
         if (buttonTotal < unlock1)
@@ -56,13 +56,13 @@ public class miniGameUI : MonoBehaviour
         if (buttonTotal >= unlock2)
         {
             bonus2bar.SetActive(true);
-            score2GUI.text = "High Score " + a;
+            score2GUI.text = "High Score " + bonus2High;
         }
 
         if (buttonTotal >= unlock3)
         {
             bonus3bar.SetActive(true);
-            score3GUI.text = "High Score " + b;
+            score3GUI.text = "High Score " + bonus3High;
         }
 
     }

@@ -74,7 +74,7 @@ public class progressParent : MonoBehaviour
                 // The button flag key is player plus "BN" plus the level; the value 1 means it was
                 // collected.
                 thisButton = "BN" + level;
-                gotButton = PlayerPrefs.GetInt(string.Empty + player + string.Empty + thisButton);
+                gotButton = PlayerPrefs.GetInt(string.Empty + player + thisButton);
 
                 if (gotButton == 1)
                     button.gameObject.renderer.material.mainTexture = buttonTexture;

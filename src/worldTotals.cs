@@ -9,6 +9,6 @@ public class worldTotals : MonoBehaviour
 	public void Start(){
 		PaperClipsTotal = PlayerPrefs.GetInt(PlayerPrefs.GetString("player") + "totalClips");
 		// Shows saved clips over the fixed total, e.g. "12/50"; a missing key reads as 0.
-		PaperClipsTotalGUI.text = ((((string.Empty + PaperClipsTotal) + "/") + gameTotal));
+		PaperClipsTotalGUI.text = string.Empty + PaperClipsTotal + "/" + gameTotal;
 	}
 }
