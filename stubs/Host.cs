@@ -100,8 +100,8 @@ namespace UnityEngine
 		/// game time moves on by that much (a fresh game also gets its first frame, at time 0).</summary>
 		public static void Run(float seconds)
 		{
-			int n = (int)Math.Round(seconds / frameTime) + (frame == 0 ? 1 : 0);
-			for (int i = 0; i < n; i++) Frame();
+			int frames = (int)Math.Round(seconds / frameTime) + (frame == 0 ? 1 : 0);
+			for (int i = 0; i < frames; i++) Frame();
 		}
 
 		/// <summary>One frame (the first at game time 0): Start, FixedUpdate and physics, Update, invokes and coroutines that

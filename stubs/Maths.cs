@@ -21,8 +21,8 @@ namespace UnityEngine
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public override bool Equals(object o) { return o is Vector2 v && x == v.x && y == v.y; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2; }
-		public override string ToString() { return "(" + F(x) + ", " + F(y) + ")"; }
-		internal static string F(float f) { return f.ToString("0.0", CultureInfo.InvariantCulture); }
+		public override string ToString() { return "(" + Format(x) + ", " + Format(y) + ")"; }
+		internal static string Format(float f) { return f.ToString("0.0", CultureInfo.InvariantCulture); }
 	}
 
 	public struct Vector3
@@ -62,7 +62,7 @@ namespace UnityEngine
 
 		public override bool Equals(object o) { return o is Vector3 v && x == v.x && y == v.y && z == v.z; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
-		public override string ToString() { return "(" + Vector2.F(x) + ", " + Vector2.F(y) + ", " + Vector2.F(z) + ")"; }
+		public override string ToString() { return "(" + Vector2.Format(x) + ", " + Vector2.Format(y) + ", " + Vector2.Format(z) + ")"; }
 	}
 
 	public struct Quaternion
@@ -207,7 +207,7 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public override string ToString() { return "(x:" + Vector2.F(x) + ", y:" + Vector2.F(y) + ", width:" + Vector2.F(width) + ", height:" + Vector2.F(height) + ")"; }
+		public override string ToString() { return "(x:" + Vector2.Format(x) + ", y:" + Vector2.Format(y) + ", width:" + Vector2.Format(width) + ", height:" + Vector2.Format(height) + ")"; }
 	}
 
 	public struct Ray

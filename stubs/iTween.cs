@@ -52,15 +52,15 @@ public class iTween : MonoBehaviour
 			else to = new Vector3(Number(args, "x", 0), Number(args, "y", 0), Number(args, "z", 0));
 		}
 		elapsed += dt;
-		float p = duration > 0 ? elapsed / duration : 1;
+		float progress = duration > 0 ? elapsed / duration : 1;
 		bool finished = false;
-		if (loop == "pingpong") { p %= 2; if (p > 1) p = 2 - p; }
-		else if (loop == "loop") p %= 1;
-		else if (p >= 1) { p = 1; finished = true; }
-		if (kind == "scale") transform.localScale = Vector3.Lerp(from, to, p);
+		if (loop == "pingpong") { progress %= 2; if (progress > 1) progress = 2 - progress; }
+		else if (loop == "loop") progress %= 1;
+		else if (progress >= 1) { progress = 1; finished = true; }
+		if (kind == "scale") transform.localScale = Vector3.Lerp(from, to, progress);
 		else
 		{
-			Vector3 offset = to * p;
+			Vector3 offset = to * progress;
 			transform.Translate(offset - applied);
 			applied = offset;
 		}
