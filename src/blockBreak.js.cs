@@ -20,9 +20,9 @@ public class blockBreak : MonoBehaviour {
 	/// through blockPoint20 and removes the block 0.1 s later.
 	/// </summary>
 	public virtual IEnumerator fireBreath() {
-		scoreKeeper score = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+		scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 		GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-		score.blockPoint20();
+		scoring.blockPoint20();
 		
 		yield return new WaitForSeconds(.1f);
 		Destroy(gameObject);

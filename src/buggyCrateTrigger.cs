@@ -29,7 +29,7 @@ public class buggyCrateTrigger : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator fireBreath()
     {
-        scoreKeeper score = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         UnityEngine.GameObject boomSound;
         boomSound = UnityEngine.GameObject.Find("boomSound");
         boomSound.audio.Play();

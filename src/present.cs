@@ -46,8 +46,8 @@ public class present : MonoBehaviour
 
                 // Points are read from the scoreKeeper on the "dude" object; that object must
                 // carry one.
-                scoreKeeper keeper = ((scoreKeeper)target.GetComponent(typeof(scoreKeeper)));
-                keeper.tenPoints();
+                scoreKeeper scoring = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+                scoring.tenPoints();
                 growSound.Play();
 
                 UnityEngine.Object.Instantiate(particlePoof, transform.position, Quaternion.identity);
