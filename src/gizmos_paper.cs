@@ -15,10 +15,10 @@ public bool bomb;
 /// Icons show only in the editor; when both flags are set, both icons are drawn at the same spot.
 /// </summary>
 public virtual void OnDrawGizmos(){
- if(bomb==true){
+ if(bomb){
 Gizmos.DrawIcon(transform.position, "gizmoBomb.png");
   }
-   if(flyer==true){
+   if(flyer){
 Gizmos.DrawIcon(transform.position, "gizmoFlyer.png");
   }
 }

@@ -176,7 +176,7 @@ public void loadGameLevel(){
 PlayerPrefs.SetInt("overworld", 0);
 
 	// canLoad is true only while the player is inside an unlocked trigger.
-	if (canLoad == true) {
+	if (canLoad) {
 	Application.LoadLevel("levelLoad");}
 }
 

@@ -51,7 +51,7 @@ public class projectileSpawner : MonoBehaviour {
 		/// Allows at most one shot per timeToShoot seconds.
 		/// </summary>
 		public void Shoot(){
-			if (canShoot == true)	{
+			if (canShoot)	{
 				blowFlames();
 				StartCoroutine(resetShot());
 			}

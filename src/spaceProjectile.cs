@@ -58,7 +58,7 @@ public class spaceProjectile : MonoBehaviour {
             }
         }
         // Non-bolt projectiles spawn with no velocity and rely on their own behaviour to move.
-        if (bolt == false){
+        if (!bolt){
                 fireWave = (Rigidbody)(Instantiate(projectile, transform.position, transform.rotation));
         }
     }
@@ -68,7 +68,7 @@ public class spaceProjectile : MonoBehaviour {
     /// to one shot per 0.5 s by default.
     /// </summary>
     public virtual void  Shoot (){
-        if (canShoot == true) {
+        if (canShoot) {
             blowFlames();
             StartCoroutine(resetShot());
         }
