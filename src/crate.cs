@@ -28,7 +28,7 @@ public class crate : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator fireBreath ()
 	{
-		scoreKeeper score = (scoreKeeper)this.target.GetComponent (typeof(scoreKeeper));
+		scoreKeeper scoring = (scoreKeeper)this.target.GetComponent (typeof(scoreKeeper));
 		this.shot = true;
 		GameObject boom = (GameObject)UnityEngine.Object.Instantiate (this.explosion, this.transform.position, this.transform.rotation);
 		iTweenEvent.GetEvent (this.gameObject, "pop").Play ();
